@@ -1,0 +1,9 @@
+using System.Configuration;
+
+namespace Velvenor.NetEcm.App.Config
+{
+    [ConfigurationCollection(typeof(DistributionPointGroupConfigElementCollection), AddItemName = @"customParameter", CollectionType = ConfigurationElementCollectionType.BasicMap)]
+    internal class CustomParameterConfigElementCollection : ConfigElementCollection<CustomerParameterConfigElement>
+    {
+    }
+}

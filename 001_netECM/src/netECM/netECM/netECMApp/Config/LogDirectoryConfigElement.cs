@@ -1,0 +1,13 @@
+using System.Configuration;
+
+namespace Velvenor.NetEcm.App.Config
+{
+    internal class LogDirectoryConfigElement : ConfigurationElement
+    {
+        [ConfigurationProperty(@"value", IsRequired = true)]
+        public string Value
+        {
+            get { return (string)this["value"]; }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Configuration;
+
+namespace Velvenor.NetEcm.App.Config
+{
+    internal class PersistContentInClientCacheConfigElement : ConfigurationElement
+    {
+        [ConfigurationProperty(@"value", IsRequired = false, DefaultValue = false)]
+        public bool Value
+        {
+            get { return (bool)this["value"]; }
+        }
+
+    }
+}

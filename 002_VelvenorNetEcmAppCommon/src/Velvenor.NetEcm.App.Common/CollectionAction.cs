@@ -1,0 +1,15 @@
+namespace Velvenor.NetEcm.App.Common
+{
+    public enum CollectionAction
+    {
+        /// <summary>
+        /// Collection is for Installation
+        /// </summary>
+        Install,
+        /// <summary>
+        /// Collection is for uninstallation
+        /// </summary>
+        Uninstall
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace Velvenor.NetEcm.App.Common
+{
+    public enum DeploymentConfigType
+    {
+        Script,
+        Launcher,
+        AppV
+    }
+}

@@ -1,0 +1,8 @@
+namespace Velvenor.NetEcm.App.Common
+{
+    public enum DetectionMethodType
+    {
+        Registry,
+        ProductCode
+    }
+}

@@ -1,0 +1,8 @@
+namespace Velvenor.NetEcm.App.Sccm
+{
+	enum CollectionType
+	{
+		UserTargeted = 1,
+		DeviceTargeted = 2
+	}
+}

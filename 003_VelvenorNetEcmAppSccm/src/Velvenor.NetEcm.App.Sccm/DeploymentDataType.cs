@@ -1,0 +1,9 @@
+namespace Velvenor.NetEcm.App.Sccm
+{
+	public enum DeploymentDataType
+	{
+		Script,
+		Msi,
+		Appv
+	}
+}

@@ -1,0 +1,8 @@
+namespace Velvenor.NetEcm.App.Sccm
+{
+	public enum DetectionMethodType
+	{		
+		Registry,
+		ProductCode
+	}
+}
