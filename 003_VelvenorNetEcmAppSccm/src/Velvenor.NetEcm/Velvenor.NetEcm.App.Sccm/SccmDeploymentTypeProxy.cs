@@ -243,7 +243,7 @@ namespace Velvenor.NetEcm.App.Sccm
 
         private void CreateRequirements(AbstractDeploymentData deploymentData, DeploymentType deploymentType)
         {
-            if (deploymentData.ReqPrimaryDeivce != PrimaryDeviceCondition.NoDeviceCondition)
+            if (deploymentData.ReqPrimaryDeivce != PrimaryDeviceCondition.AllDevices)
             {
                 Log.DebugFormat(CultureInfo.InvariantCulture, "Create primary device condition.");
                 deploymentType.Requirements.Add(globalConditionProxy.CreatePrimaryDeviceRule(deploymentData.ReqPrimaryDeivce == PrimaryDeviceCondition.IsPrimaryDevice));
@@ -255,7 +255,7 @@ namespace Velvenor.NetEcm.App.Sccm
                 deploymentType.Requirements.Add(globalConditionProxy.CreateOSLanguageRule(deploymentData.ReqLanguages.ToList()));
             }
 
-            if (deploymentData.ReqArchitecture != Requirements.Architecture.NoArchitecture)
+            if (deploymentData.ReqArchitecture != Architecture.x99)
             {
                 Log.DebugFormat(CultureInfo.InvariantCulture, "Create architecture condition.");
                 deploymentType.Requirements.Add(globalConditionProxy.CreateOSArchitectureRule(deploymentData.ReqArchitecture));

@@ -1,0 +1,6 @@
+namespace Velvenor.NetEcm.App.Common
+{
+	public interface IProductVariableResolver : ICollectionNameProvider, ILocalizedDescriptionProvider
+	{
+	}
+}
