@@ -42,9 +42,9 @@ namespace Velvenor.NetEcm.App
 
                 SoftwareVersion = licenseKeyData.SoftwareVersion,
                 IntValueNumSites = intValueNumSites,
-                NumSites = intValueNumSites == int.MaxValue ? LanguageManager.GetString(MLExpression.AppLicenceNumberInfinite) : intValueNumSites.ToString(),
+                NumSites = intValueNumSites == int.MaxValue ? LanguageManager.GetString(MLExpression.Unlimited) : intValueNumSites.ToString(),
                 IntValueNumApps = intValueNumApps,
-                NumApps = intValueNumApps == int.MaxValue ? LanguageManager.GetString(MLExpression.AppLicenceNumberInfinite) : intValueNumApps.ToString(),
+                NumApps = intValueNumApps == int.MaxValue ? LanguageManager.GetString(MLExpression.Unlimited) : intValueNumApps.ToString(),
 
                 IsValid = currentDateWithoutTime >= licenseStartWithoutTime && currentDateWithoutTime <= licenseEndWithoutTime
             };

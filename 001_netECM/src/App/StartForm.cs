@@ -45,22 +45,22 @@ namespace Velvenor.NetEcm.App
                     if (this.configManager.SccmSites.Count() > licenseInfo.IntValueNumSites)
                     {
                         this.DisableControls();
-                        MessageBox.Show(LanguageManager.GetString(MLExpression.AppLicenceErrorNumberSites),
-                            LanguageManager.GetString(MLExpression.AppText));
+                        MessageBox.Show(LanguageManager.GetString(MLExpression.TooManySccmSitesConfigured),
+                            LanguageManager.GetString(MLExpression.ApplicationTitle));
                     }
                 }
                 else
                 {
                     this.DisableControls();
-                    MessageBox.Show(LanguageManager.GetString(MLExpression.AppLicenceErrorExpired),
-                        LanguageManager.GetString(MLExpression.AppText));
+                    MessageBox.Show(LanguageManager.GetString(MLExpression.LicenseExpired),
+                        LanguageManager.GetString(MLExpression.ApplicationTitle));
                 }
             }
             catch (Exception ex)
             {
                 Log.Error("Read license failed", ex);
-                MessageBox.Show(LanguageManager.GetString(MLExpression.AppLicenceReadError),
-                    LanguageManager.GetString(MLExpression.AppText), MessageBoxButtons.OK,
+                MessageBox.Show(LanguageManager.GetString(MLExpression.LicenseError),
+                    LanguageManager.GetString(MLExpression.ApplicationTitle), MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
                 Environment.Exit(-1);
             }
@@ -90,16 +90,16 @@ namespace Velvenor.NetEcm.App
         private void SetLanguage()
         {
             this.butonCreateFolders.Text = LanguageManager.GetString(MLExpression.AppButtonCreateFolders);
-            this.buttonPrepareConfig.Text = LanguageManager.GetString(MLExpression.AppButtonPrepareLauncherConfig);
-            this.buttonRegisterApplication.Text = LanguageManager.GetString(MLExpression.AppButtonRegisterApplication);
-            this.buttonAddCollections.Text = LanguageManager.GetString(MLExpression.AppButtonAddCollections);
+            this.buttonPrepareConfig.Text = LanguageManager.GetString(MLExpression.PrepareConfig);
+            this.buttonRegisterApplication.Text = LanguageManager.GetString(MLExpression.RegistrationApplication);
+            this.buttonAddCollections.Text = LanguageManager.GetString(MLExpression.TitleAddCollectionsAndDeployments);
 
-            this.fileToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.AppMenuFile);
-            this.exitToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.AppMenuExit);
-            this.toolsToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.AppMenuTools);
-            this.registerLauncherToolStripMenuItem.Text = string.Format(LanguageManager.GetString(MLExpression.AppMenuRegisterLauncher), this.configManager.LauncherRegistrationConfiguration.LauncherProductName);
-            this.helpToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.AppMenuHelp);
-            this.aboutToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.AppMenuAbout);
+            this.fileToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.FileMenuItem);
+            this.exitToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.ExitMenuStripItem);
+            this.toolsToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.ToolsMenuItem);
+            this.registerLauncherToolStripMenuItem.Text = string.Format(LanguageManager.GetString(MLExpression.RegisterLauncherMenuStripItem), this.configManager.LauncherRegistrationConfiguration.LauncherProductName);
+            this.helpToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.HelpMenuItem);
+            this.aboutToolStripMenuItem.Text = LanguageManager.GetString(MLExpression.AboutMenuStripItem);
         }
 
         private void CreateFoldersClicked(object sender, EventArgs e)

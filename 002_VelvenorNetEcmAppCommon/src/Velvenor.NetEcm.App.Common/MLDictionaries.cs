@@ -454,7 +454,17 @@ namespace Velvenor.NetEcm.App.Common
         Delete,
 
         // Exp.: 'Resource'
-        Resource
+        Resource,
+
+        // Exp.: Start form button, About form labels with their values
+        AppButtonCreateFolders,
+        netECMApp_ProductName,
+        netECMApp_Version,
+        netECMApp_LicenseInformationLicensedTo,
+        netECMApp_LicenseInformationVersion,
+        netECMApp_LicenseInformationSites,
+        netECMApp_LicenseInformationApps,
+        netECMApp_LicenseInformationExpiration
     }
 
 }

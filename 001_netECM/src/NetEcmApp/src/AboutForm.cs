@@ -61,17 +61,17 @@ namespace Velvenor.NetEcm.App
             labelProductName.Text = string.Format( LanguageManager.GetString( MLExpression.netECMApp_ProductName ), AssemblyProduct );
             labelVersion.Text = string.Format( LanguageManager.GetString( MLExpression.netECMApp_Version ), AssemblyVersion );
             labelCopyright.Text = AssemblyCopyright;
-            labelRights.Text = LanguageManager.GetString( MLExpression.netECMApp_AllRightsReserved );
+            labelRights.Text = LanguageManager.GetString( MLExpression.AllRightsReserved );
 
             labelLicensedTo.Text = string.Format( LanguageManager.GetString( MLExpression.netECMApp_LicenseInformationLicensedTo ), licenseInfo.LicensedTo );
             labelLicenseVersion.Text = string.Format( LanguageManager.GetString( MLExpression.netECMApp_LicenseInformationVersion ), AssemblyProduct, licenseInfo.EditionType );
-            var sites = licenseInfo.IntValueNumSites == Int32.MaxValue ? LanguageManager.GetString( MLExpression.netECMApp_unlimited ) : licenseInfo.IntValueNumSites.ToString();
+            var sites = licenseInfo.IntValueNumSites == Int32.MaxValue ? LanguageManager.GetString( MLExpression.Unlimited ) : licenseInfo.IntValueNumSites.ToString();
             labelSites.Text = string.Format( LanguageManager.GetString( MLExpression.netECMApp_LicenseInformationSites ), sites );
-            var apps = licenseInfo.IntValueNumApps == Int32.MaxValue ? LanguageManager.GetString( MLExpression.netECMApp_unlimited ) : licenseInfo.IntValueNumApps.ToString();
+            var apps = licenseInfo.IntValueNumApps == Int32.MaxValue ? LanguageManager.GetString( MLExpression.Unlimited ) : licenseInfo.IntValueNumApps.ToString();
             labelApps.Text = string.Format( LanguageManager.GetString( MLExpression.netECMApp_LicenseInformationApps ), apps );
             labelExpiration.Text = string.Format( LanguageManager.GetString( MLExpression.netECMApp_LicenseInformationExpiration ), licenseInfo.LicenseEnd.ToShortDateString() );
 
-            labelEula.Text = LanguageManager.GetString( MLExpression.netECMApp_EULA );
+            labelEula.Text = LanguageManager.GetString( MLExpression.Eula );
             richTextBoxEula.Rtf = Resources.EULA;
         }
 

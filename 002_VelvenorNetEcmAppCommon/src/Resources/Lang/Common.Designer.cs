@@ -159,6 +159,15 @@ namespace Velvenor.NetEcm.App.Common.Resources.Lang {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Ordner erstellen… ähnelt.
+        /// </summary>
+        internal static string AppButtonCreateFolders {
+            get {
+                return ResourceManager.GetString("AppButtonCreateFolders", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Applikation ähnelt.
         /// </summary>
         internal static string Application {
@@ -1073,6 +1082,69 @@ namespace Velvenor.NetEcm.App.Common.Resources.Lang {
         internal static string Multilanguage {
             get {
                 return ResourceManager.GetString("Multilanguage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Applikationen: {0} ähnelt.
+        /// </summary>
+        internal static string netECMApp_LicenseInformationApps {
+            get {
+                return ResourceManager.GetString("netECMApp_LicenseInformationApps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Lizenz läuft aus am: {0} ähnelt.
+        /// </summary>
+        internal static string netECMApp_LicenseInformationExpiration {
+            get {
+                return ResourceManager.GetString("netECMApp_LicenseInformationExpiration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Lizenziert für: {0} ähnelt.
+        /// </summary>
+        internal static string netECMApp_LicenseInformationLicensedTo {
+            get {
+                return ResourceManager.GetString("netECMApp_LicenseInformationLicensedTo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die SCCM-Sites: {0} ähnelt.
+        /// </summary>
+        internal static string netECMApp_LicenseInformationSites {
+            get {
+                return ResourceManager.GetString("netECMApp_LicenseInformationSites", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die {0} Edition: {1} ähnelt.
+        /// </summary>
+        internal static string netECMApp_LicenseInformationVersion {
+            get {
+                return ResourceManager.GetString("netECMApp_LicenseInformationVersion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Produkt: {0} ähnelt.
+        /// </summary>
+        internal static string netECMApp_ProductName {
+            get {
+                return ResourceManager.GetString("netECMApp_ProductName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Version: {0} ähnelt.
+        /// </summary>
+        internal static string netECMApp_Version {
+            get {
+                return ResourceManager.GetString("netECMApp_Version", resourceCulture);
             }
         }
         
