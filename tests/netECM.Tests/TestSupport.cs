@@ -46,12 +46,18 @@ namespace NetEcm.Tests
 
 		public static ConfigManager Config(params SccmSiteInfo[] sites)
 		{
+			return Config(sites.FirstOrDefault(), string.Empty, string.Empty, string.Empty);
+		}
+
+		public static ConfigManager Config(SccmSiteInfo site, string documentationTemplate, string deployTemplatePhysical, string deployTemplateVirtual)
+		{
+			var sites = site == null ? new SccmSiteInfo[0] : new[] { site };
 			var customRequirement = new CustomRequirement { Name = "Department", RegistryEntry = new RegistryEntry("HKEY_LOCAL_MACHINE", @"SOFTWARE\Velvenor", "Department"), IsRequired = true };
 			customRequirement.Options.Add(new RequirementOption { Name = "Sales", Value = "SALES" });
 			var success = new[] { new ReturnCode(0, ReturnCodeType.Success, "Success", string.Empty), new ReturnCode(3010, ReturnCodeType.SoftReboot, "Reboot", string.Empty) };
 			return new ConfigManager(sites, new[] { "de", "en" }, new HashSet<CustomRequirement> { customRequirement },
 				new LauncherConfiguration(true, @"SOFTWARE\Velvenor\Launcher", success), new ScriptConfiguration(false, success),
-				new MsiConfiguration(success), new AppVConfiguration(false), string.Empty, string.Empty, string.Empty, "KEY",
+				new MsiConfiguration(success), new AppVConfiguration(false), documentationTemplate, deployTemplatePhysical, deployTemplateVirtual, "KEY",
 				new CultureInfo("de-DE"),
 				new CollectionConfiguration("All Users", "Software/Required", "USR %MANUFACTURER% %PRODUCTNAME% %VERSION%", "Software/Available", "USA %MANUFACTURER% %PRODUCTNAME% %VERSION%"),
 				new CollectionConfiguration("All Systems", "Software/Required", "DSR %MANUFACTURER% %PRODUCTNAME% %VERSION%", "Software/Available", "DSA %MANUFACTURER% %PRODUCTNAME% %VERSION%"),

@@ -59,28 +59,34 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
                 throw new ConsoleRegistrationException(ErrorCode.DeploymentTypeConfigurationError, LanguageManager.GetString(MLExpression.DeploymentTypeErrorTemplate));
             }
 
-            using (var proxy = new SccmProxy())
+            try
             {
-                steps.Connect(proxy);
-
-                if (!string.IsNullOrEmpty(this.arguments.CollectionCommand))
+                using (var proxy = new SccmProxy())
                 {
-                    data.CollectionCommands = RegistrationSteps.GetCollectionCommands(this.arguments.CollectionCommand, site, data.ProductInfo, this.productVariableResolver);
-                    foreach (var command in data.CollectionCommands)
+                    steps.Connect(proxy);
+                    if (!string.IsNullOrEmpty(this.arguments.CollectionCommand))
                     {
-                        if (proxy.IsCollectionExisting(command.CollectionName))
+                        data.CollectionCommands = RegistrationSteps.GetCollectionCommands(this.arguments.CollectionCommand, site, data.ProductInfo, this.productVariableResolver);
+                        foreach (var command in data.CollectionCommands)
                         {
-                            throw new ConsoleRegistrationException(ErrorCode.CollectionAlreadyExists,
-                                LanguageManager.GetString(MLExpression.CollectionAlreadyExists) + ": " + command.CollectionName);
+                            if (proxy.IsCollectionExisting(command.CollectionName))
+                            {
+                                throw new ConsoleRegistrationException(ErrorCode.CollectionAlreadyExists,
+                                    LanguageManager.GetString(MLExpression.CollectionAlreadyExists) + ": " + command.CollectionName);
+                            }
+
+                            command.IsNew = true;
+                            command.CreateCollection = true;
                         }
-
-                        command.IsNew = true;
-                        command.CreateCollection = true;
                     }
-                }
 
-                string modelName = steps.Register(proxy, data);
-                Log.InfoFormat("Application '{0}' registered as '{1}'.", data.ProductInfo.DisplayName, modelName);
+                    string modelName = steps.Register(proxy, data);
+                    Log.InfoFormat("Application '{0}' registered as '{1}'.", data.ProductInfo.DisplayName, modelName);
+                }
+            }
+            catch (Exception ex) when (ex is NetEcmAppException || ex is ArgumentException)
+            {
+                throw new ConsoleRegistrationException(ErrorCode.ApplicationRegistrationError, ex.Message, ex);
             }
         }
     }
