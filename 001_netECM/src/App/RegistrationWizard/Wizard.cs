@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using log4net;
@@ -36,6 +38,28 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
             this.SetLanguage();
 
             this.pages.Add(new SitePage(this));
+            switch (mode)
+            {
+                case Mode.PreparePredefinedConfig:
+                    this.pages.Add(new ApplicationPage(this));
+                    this.pages.Add(new PrepareDeploymentTypesPage(this));
+                    this.pages.Add(new RunPage(this.PrepareConfigs, MLExpression.Finish, MLExpression.Error));
+                    break;
+                case Mode.RegisterApplication:
+                    this.pages.Add(new ApplicationPage(this));
+                    this.pages.Add(new DeploymentTypesPage(this));
+                    this.pages.Add(new CollectionPage(this));
+                    this.pages.Add(new SupersedencePage(this));
+                    this.pages.Add(new SummaryPage(this));
+                    this.pages.Add(new RunPage(this.RegisterApplication, MLExpression.RegisterComplete, MLExpression.RegisterFailed));
+                    break;
+                case Mode.AddCollections:
+                    this.pages.Add(new ApplicationPage(this));
+                    this.pages.Add(new CollectionPage(this));
+                    this.pages.Add(new RunPage(this.AddCollections, MLExpression.AddingCollectionsDeploymentsCompleted, MLExpression.AddingCollectionsDeploymentsFailed));
+                    break;
+            }
+
             foreach (var page in this.pages)
             {
                 page.Dock = DockStyle.Fill;
@@ -57,6 +81,27 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
 
         public SccmProxy Proxy { get; set; }
 
+        /// <summary>
+        /// The application chosen on the application page: its product info and folder.
+        /// </summary>
+        public ProductInfo ProductInfo { get; set; }
+
+        public string ApplicationPath { get; set; }
+
+        /// <summary>
+        /// What the Register application pages collect.
+        /// </summary>
+        public RegistrationData Data { get; set; }
+
+        /// <summary>
+        /// The registered application that collections are added to.
+        /// </summary>
+        public ApplicationInfo ApplicationInfo { get; set; }
+
+        public List<CollectionCommand> CollectionCommands { get; set; }
+
+        public List<DeploymentTypeInfo> PrepareDeploymentTypes { get; set; }
+
         internal WizardPage CurrentPage
         {
             get { return this.pages[this.currentPage]; }
@@ -69,6 +114,78 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
         {
             Log.Info(message);
             this.labelMessage.Text = message;
+        }
+
+        public RegistrationSteps CreateSteps()
+        {
+            return new RegistrationSteps(this.ConfigManager, this.SccmSite);
+        }
+
+        private string RegisterApplication(NewStateDelegate report)
+        {
+            var steps = this.CreateSteps();
+            steps.OnNewState += report;
+            this.Data.CollectionCommands = this.CollectionCommands;
+            steps.Register(this.Proxy, this.Data);
+            return this.Data.ProductInfo.DisplayName;
+        }
+
+        private string AddCollections(NewStateDelegate report)
+        {
+            var steps = this.CreateSteps();
+            steps.OnNewState += report;
+            var deployed = steps.AddCollections(this.Proxy, this.ProductInfo, this.ApplicationInfo.ModelName, this.CollectionCommands, this.ApplicationInfo.IsSuperseding);
+            return string.Join(Environment.NewLine, new[]
+            {
+                LanguageManager.GetString(MLExpression.NewCollections) + ": " + string.Join(", ", this.CollectionCommands.Where(c => c.IsNew && c.CreateCollection).Select(c => c.CollectionName)),
+                LanguageManager.GetString(MLExpression.NewDeployments) + ": " + string.Join(", ", deployed)
+            });
+        }
+
+        /// <summary>
+        /// Gives each chosen deployment-type folder a launcherConfig.xml (from the deploy template of its installation type
+        /// where it has none) with the application's metadata, and shows what is read back.
+        /// </summary>
+        private string PrepareConfigs(NewStateDelegate report)
+        {
+            var results = new List<string>();
+            bool failed = false;
+            foreach (var deploymentType in this.PrepareDeploymentTypes)
+            {
+                string folder = Path.Combine(this.ApplicationPath, "Deploy", deploymentType.Join('_'));
+                string file = Path.Combine(folder, "launcherConfig.xml");
+                report(ProcessState.Running, folder);
+                try
+                {
+                    if (!File.Exists(file))
+                    {
+                        string template = deploymentType.InstallationType == InstallationType.Physical ? this.ConfigManager.DeployTemplatePhysical : this.ConfigManager.DeployTemplateVirtual;
+                        File.Copy(Path.Combine(template, "launcherConfig.xml"), file);
+                    }
+
+                    LauncherConfigManager.ModifyLauncherConfigTemplate(this.ProductInfo, deploymentType, folder);
+                    var launcherConfig = LauncherConfigManager.ReadLauncherConfig(file);
+                    results.Add(string.Format("{0}: {1} | {2}: {3} | {4}: {5}", deploymentType.DisplayName, launcherConfig.Metadata,
+                        LanguageManager.GetString(MLExpression.InstallProgram), string.Join(",", launcherConfig.InstallTaskSuccessExitCodes.Select(c => c.Value)),
+                        LanguageManager.GetString(MLExpression.UninstallProgram), string.Join(",", launcherConfig.UninstallTaskSuccessExitCodes.Select(c => c.Value))));
+                    report(ProcessState.Completed, folder);
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("Preparing " + file + " failed", ex);
+                    results.Add(deploymentType.DisplayName + ": " + LanguageManager.GetString(MLExpression.Error) + ": " + ex.Message);
+                    report(ProcessState.Error, folder + ": " + ex.Message);
+                    failed = true;
+                }
+            }
+
+            string result = string.Join(Environment.NewLine, results);
+            if (failed)
+            {
+                throw new NetEcmAppException(result);
+            }
+
+            return result;
         }
 
         private void SetLanguage()
@@ -100,8 +217,11 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
             this.panelPage.Controls.Add(this.CurrentPage);
             this.labelTitle.Text = this.CurrentPage.Title;
             this.labelMessage.Text = string.Empty;
-            this.buttonBack.Enabled = index > 0;
-            this.buttonNext.Text = LanguageManager.GetString(index == this.pages.Count - 1 ? MLExpression.Finish : MLExpression.Next);
+            bool running = this.CurrentPage is RunPage;
+            bool beforeRun = index + 1 < this.pages.Count && this.pages[index + 1] is RunPage;
+            this.buttonBack.Enabled = index > 0 && !running;
+            this.buttonCancel.Enabled = !running;
+            this.buttonNext.Text = LanguageManager.GetString(running ? MLExpression.Close : beforeRun || index == this.pages.Count - 1 ? MLExpression.Finish : MLExpression.Next);
             this.CurrentPage.EnterPage();
         }
 
