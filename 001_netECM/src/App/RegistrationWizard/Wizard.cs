@@ -53,6 +53,13 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
                     this.pages.Add(new SummaryPage(this));
                     this.pages.Add(new RunPage(this.RegisterApplication, MLExpression.RegisterComplete, MLExpression.RegisterFailed));
                     break;
+                case Mode.RegisterLauncher:
+                    var versionPage = new LauncherVersionPage(this);
+                    this.pages.Add(versionPage);
+                    this.pages.Add(new RunPage(report => new LauncherRegistration(this.ConfigManager, this.SccmSite, this.ProductVariableResolver).Register(this.Proxy,
+                        versionPage.Source, versionPage.TargetVersion, versionPage.textBoxLicenseKey.Text, versionPage.textBoxLogDirectory.Text, versionPage.CustomParams, report),
+                        MLExpression.RegisterComplete, MLExpression.RegisterFailed));
+                    break;
                 case Mode.AddCollections:
                     this.pages.Add(new ApplicationPage(this));
                     this.pages.Add(new CollectionPage(this));
