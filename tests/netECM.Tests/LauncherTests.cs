@@ -39,15 +39,6 @@ namespace NetEcm.Tests
 			return config;
 		}
 
-		private static Wizard Open(ConfigManager config)
-		{
-			var wizard = new Wizard(Wizard.Mode.RegisterLauncher, config, new ProductVariableResolver(config));
-			wizard.Show();
-			((SitePage)wizard.CurrentPage).comboBoxSite.SelectedIndex = 0;
-			wizard.buttonNext.PerformClick();
-			return wizard;
-		}
-
 		[Fact]
 		public void RegistersTheLauncherFromItsSetupZip()
 		{
@@ -55,7 +46,7 @@ namespace NetEcm.Tests
 			var site = TestSupport.Site(root, TestSupport.NewHost());
 			var config = Config(root, site, Zip(root, "Launcher_2.1.0.zip"));
 
-			using (var wizard = Open(config))
+			using (var wizard = WizardTests.Open(Wizard.Mode.RegisterLauncher, config))
 			{
 				var page = (LauncherVersionPage)wizard.CurrentPage;
 				Assert.True(page.labelNoLauncher.Visible);
@@ -80,7 +71,7 @@ namespace NetEcm.Tests
 				Assert.True(proxy.IsDeploymentExisting("Velvenor Launcher 2.1.0 1", "DSR Velvenor Launcher 2.1.0"));
 			}
 
-			using (var wizard = Open(config))
+			using (var wizard = WizardTests.Open(Wizard.Mode.RegisterLauncher, config))
 			{
 				var page = (LauncherVersionPage)wizard.CurrentPage;
 				Assert.Equal(new object[] { "Velvenor Launcher 2.1.0 1" }, page.listBoxRegistered.Items.Cast<object>());

@@ -22,7 +22,7 @@ namespace NetEcm.Tests
 			return TestSupport.Config(site, Path.Combine(Templates, "Documentation"), Path.Combine(Templates, "DeployPhysical"), Path.Combine(Templates, "DeployVirtual"));
 		}
 
-		private static Wizard Open(Wizard.Mode mode, ConfigManager config)
+		internal static Wizard Open(Wizard.Mode mode, ConfigManager config)
 		{
 			var wizard = new Wizard(mode, config, new ProductVariableResolver(config));
 			wizard.Show();

@@ -78,7 +78,17 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
                         return false;
                     }
 
-                    this.wizard.Data = this.wizard.CreateSteps().ReadApplication(this.wizard.ApplicationPath, this.wizard.ProductVariableResolver);
+                    try
+                    {
+                        this.wizard.Data = this.wizard.CreateSteps().ReadApplication(this.wizard.ApplicationPath, this.wizard.ProductVariableResolver);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Error("Reading the application failed", ex);
+                        this.wizard.ShowMessage(LanguageManager.GetString(MLExpression.NoDeploymentTypes));
+                        return false;
+                    }
+
                     this.wizard.Data.ProductInfo.LocalizedDescription = this.textBoxDescription.Text;
                     break;
                 case Wizard.Mode.AddCollections:
