@@ -26,9 +26,8 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
         public override void EnterPage()
         {
             var data = this.wizard.Data;
-            var superseded = this.wizard.Proxy.GetApplicationsByManufacturerAndProductName(data.ProductInfo.Manufacturer, data.ProductInfo.ProductName)
-                .Where(a => data.SupersededApplications.ContainsKey(a.Key))
-                .Select(a => a.Value + (data.SupersededApplications[a.Key] ? " (" + LanguageManager.GetString(MLExpression.Uninstall) + ")" : string.Empty));
+            var superseded = this.wizard.Supersedes
+                .Select(s => s.ProductName + (s.Uninstall ? " (" + LanguageManager.GetString(MLExpression.Uninstall) + ")" : string.Empty));
 
             this.textBoxSummary.Text = string.Join(Environment.NewLine, new[]
             {

@@ -67,7 +67,8 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
                 this.replaceable[i].Uninstall = true.Equals(this.dataGridViewReplaceable.Rows[i].Cells[2].Value);
             }
 
-            this.wizard.Data.SupersededApplications = this.replaceable.Where(s => s.Supersed).ToDictionary(s => s.AppModelName, s => s.Uninstall);
+            this.wizard.Supersedes = this.replaceable.Where(s => s.Supersed).ToList();
+            this.wizard.Data.SupersededApplications = this.wizard.Supersedes.ToDictionary(s => s.AppModelName, s => s.Uninstall);
             return true;
         }
 

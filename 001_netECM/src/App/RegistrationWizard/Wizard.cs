@@ -107,6 +107,11 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
 
         public List<CollectionCommand> CollectionCommands { get; set; }
 
+        /// <summary>
+        /// The applications chosen on the supersedence page.
+        /// </summary>
+        public List<Supersede> Supersedes { get; set; }
+
         public List<DeploymentTypeInfo> PrepareDeploymentTypes { get; set; }
 
         internal WizardPage CurrentPage
