@@ -83,6 +83,10 @@ namespace NetEcm.Tests
 				page.textBoxFile.Text = Zip(root, "Launcher.zip");
 				wizard.buttonNext.PerformClick();
 				Assert.Equal(LanguageManager.GetString(MLExpression.UnableToReadProductVersion), wizard.labelMessage.Text);
+				page.textBoxFile.Text = Zip(TestSupport.NewFolder("rebuilt"), "Launcher_2.1.0.zip");
+				wizard.buttonNext.PerformClick();
+				Assert.Equal(LanguageManager.GetString(MLExpression.ApplicationAlreadyExists), wizard.labelMessage.Text);
+				Assert.Same(page, wizard.CurrentPage);
 			}
 		}
 

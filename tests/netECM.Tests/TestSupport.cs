@@ -49,7 +49,7 @@ namespace NetEcm.Tests
 			return Config(sites.FirstOrDefault(), string.Empty, string.Empty, string.Empty);
 		}
 
-		public static ConfigManager Config(SccmSiteInfo site, string documentationTemplate, string deployTemplatePhysical, string deployTemplateVirtual)
+		public static ConfigManager Config(SccmSiteInfo site, string documentationTemplate, string deployTemplatePhysical, string deployTemplateVirtual, bool performListCollection = true)
 		{
 			var sites = site == null ? new SccmSiteInfo[0] : new[] { site };
 			var customRequirement = new CustomRequirement { Name = "Department", RegistryEntry = new RegistryEntry("HKEY_LOCAL_MACHINE", @"SOFTWARE\Velvenor", "Department"), IsRequired = true };
@@ -61,7 +61,7 @@ namespace NetEcm.Tests
 				new CultureInfo("de-DE"),
 				new CollectionConfiguration("All Users", "Software/Required", "USR %MANUFACTURER% %PRODUCTNAME% %VERSION%", "Software/Available", "USA %MANUFACTURER% %PRODUCTNAME% %VERSION%"),
 				new CollectionConfiguration("All Systems", "Software/Required", "DSR %MANUFACTURER% %PRODUCTNAME% %VERSION%", "Software/Available", "DSA %MANUFACTURER% %PRODUCTNAME% %VERSION%"),
-				new LauncherRegistrationConfiguration(), new CollectionDialogConfiguration(true, true, true));
+				new LauncherRegistrationConfiguration(), new CollectionDialogConfiguration(true, true, performListCollection));
 		}
 
 		/// <summary>Makes developmentDirectory\Manufacturer\Manufacturer_Product_Version_Package with the named deployment-type folders.</summary>

@@ -204,27 +204,59 @@ namespace NetEcm.Tests
 		}
 
 		[Fact]
+		public void CollectionPageKeepsTheTicksWhenItLooksTheCollectionsUp()
+		{
+			var site = TestSupport.Site(TestSupport.NewFolder("wizard"), TestSupport.NewHost());
+			var config = TestSupport.Config(site, string.Empty, string.Empty, string.Empty, false);
+			RegisterFromCommandLine(config, site, new ProductInfo("Acme", "Tool", "1.0", "1"), "P_ML_x64");
+
+			using (var wizard = Open(Wizard.Mode.AddCollections, config))
+			{
+				ChooseApplication(wizard, "Acme Tool 1.0 1");
+				wizard.buttonNext.PerformClick();
+				var collections = (CollectionPage)wizard.CurrentPage;
+				collections.dataGridViewCollections.Rows[0].Cells[3].Value = true;
+				collections.buttonSearch.PerformClick();
+				Assert.Equal(LanguageManager.GetString(MLExpression.CreateAndAssignCollection), collections.dataGridViewCollections.Rows[0].Cells[2].Value);
+				Assert.Equal(true, collections.dataGridViewCollections.Rows[0].Cells[3].Value);
+
+				collections.radioButtonAvailable.Checked = true;
+				collections.dataGridViewCollections.Rows[0].Cells[3].Value = true;
+				wizard.buttonNext.PerformClick();
+				Assert.Contains(LanguageManager.GetString(MLExpression.NewDeployments) + ": USA Acme Tool 1.0", ((RunPage)wizard.CurrentPage).textBoxResult.Text);
+			}
+
+			using (var proxy = new SccmProxy())
+			{
+				proxy.Connect(site.HostName, null, null);
+				Assert.True(proxy.IsDeploymentExisting("Acme Tool 1.0 1", "USA Acme Tool 1.0"));
+			}
+		}
+
+		[Fact]
 		public void PrepareConfigWritesLauncherConfigsThatRegistrationReadsAsLauncherTypes()
 		{
 			SccmSiteInfo site;
 			var config = Config(out site);
 			var product = new ProductInfo("Acme", "Tool", "3.0", "2");
-			string path = TestSupport.Application(site.DevelopmentDirectory, product, "P_ML_x64", "Full_P_de_x86", "V_ML_x64");
+			string path = TestSupport.Application(site.DevelopmentDirectory, product, "P_ML_x64", "Full_P_de_x86", "V_ML_x64", "V_de_x86");
+			TestSupport.WriteLauncherConfig(Path.Combine(path, "Deploy", "V_de_x86"), product, DeploymentTypeInfo.Parse("V_de_x86", '_'));
 
 			using (var wizard = Open(Wizard.Mode.PreparePredefinedConfig, config))
 			{
 				ChooseApplication(wizard, "Acme Tool 3.0 2");
 				wizard.buttonNext.PerformClick();
 				var types = (PrepareDeploymentTypesPage)wizard.CurrentPage;
-				Assert.Equal(3, types.checkedListBoxDeploymentTypes.CheckedItems.Count);
+				Assert.Equal(new[] { "Full P de x86", "P ML x64", "V de x86" }, types.checkedListBoxDeploymentTypes.CheckedItems.Cast<DeploymentTypeInfo>().Select(t => t.DisplayName).OrderBy(n => n));
 				wizard.buttonNext.PerformClick();
 
 				var result = (RunPage)wizard.CurrentPage;
+				Assert.Equal(LanguageManager.GetString(MLExpression.Finish), result.labelResult.Text);
 				Assert.Contains("P ML x64: Acme_Tool_3.0_2_P_ML_x64", result.textBoxResult.Text);
 				Assert.Contains("Full P de x86: Acme_Tool_3.0_2_Full_P_de_x86", result.textBoxResult.Text);
-				Assert.Contains("V ML x64: " + LanguageManager.GetString(MLExpression.Error), result.textBoxResult.Text);
-				Assert.True(result.buttonRetry.Visible);
+				Assert.Contains("V de x86: Acme_Tool_3.0_2_V_de_x86", result.textBoxResult.Text);
 			}
+			Assert.False(File.Exists(Path.Combine(path, "Deploy", "V_ML_x64", "launcherConfig.xml")));
 
 			var physical = DeploymentConfigReader.Read(path, config, product).Where(c => c.InstallationType == InstallationType.Physical).ToList();
 			Assert.Equal(2, physical.Count);

@@ -210,7 +210,7 @@ namespace Velvenor.NetEcm.App.CreateFolder
             // 
             this.labelLanguage.Location = new System.Drawing.Point(130, 25);
             this.labelLanguage.Name = "labelLanguage";
-            this.labelLanguage.Size = new System.Drawing.Size(100, 20);
+            this.labelLanguage.Size = new System.Drawing.Size(80, 20);
             this.labelLanguage.TabIndex = 18;
             // 
             // comboBoxLanguage

@@ -47,13 +47,11 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
 
         public override bool LeavePage()
         {
-            this.dataGridViewCollections.EndEdit();
-            for (int i = 0; i < this.commands.Count; i++)
+            if (this.lookedUp)
             {
-                this.commands[i].GridActionValue = true.Equals(this.dataGridViewCollections.Rows[i].Cells[3].Value);
+                this.ReadTicks();
             }
-
-            if (!this.lookedUp)
+            else
             {
                 this.SearchCollections(this, EventArgs.Empty);
             }
@@ -81,25 +79,37 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
             string code = (this.radioButtonUser.Checked ? "U" : "D") + "SW" + (this.radioButtonRequired.Checked ? "R" : "A");
             this.commands = RegistrationSteps.GetCollectionCommands(code, this.wizard.SccmSite, this.wizard.ProductInfo, this.wizard.ProductVariableResolver);
             this.lookedUp = false;
+            this.FillGrid();
             if (this.wizard.ConfigManager.CollectionDialogConfiguration.PerformListCollection)
             {
                 this.SearchCollections(this, EventArgs.Empty);
             }
-            else
-            {
-                this.FillGrid();
-            }
         }
 
+        /// <summary>
+        /// Looks up which collections exist; a collection's tick stays, now as create or as deploy.
+        /// </summary>
         private void SearchCollections(object sender, EventArgs e)
         {
+            this.ReadTicks();
             foreach (var command in this.commands)
             {
+                bool tick = command.GridActionValue;
                 command.IsNew = !this.wizard.Proxy.IsCollectionExisting(command.CollectionName);
+                command.GridActionValue = tick;
             }
 
             this.lookedUp = true;
             this.FillGrid();
+        }
+
+        private void ReadTicks()
+        {
+            this.dataGridViewCollections.EndEdit();
+            for (int i = 0; i < this.commands.Count; i++)
+            {
+                this.commands[i].GridActionValue = true.Equals(this.dataGridViewCollections.Rows[i].Cells[3].Value);
+            }
         }
 
         private void FillGrid()

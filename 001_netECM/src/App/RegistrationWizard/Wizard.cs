@@ -133,6 +133,15 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
             return new RegistrationSteps(this.ConfigManager, this.SccmSite);
         }
 
+        /// <summary>
+        /// The launcherConfig.xml of the deploy template of a deployment type's installation type.
+        /// </summary>
+        public string LauncherConfigTemplate(DeploymentTypeInfo deploymentType)
+        {
+            string template = deploymentType.InstallationType == InstallationType.Physical ? this.ConfigManager.DeployTemplatePhysical : this.ConfigManager.DeployTemplateVirtual;
+            return Path.Combine(template, "launcherConfig.xml");
+        }
+
         private string RegisterApplication(NewStateDelegate report)
         {
             var steps = this.CreateSteps();
@@ -171,15 +180,14 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
                 {
                     if (!File.Exists(file))
                     {
-                        string template = deploymentType.InstallationType == InstallationType.Physical ? this.ConfigManager.DeployTemplatePhysical : this.ConfigManager.DeployTemplateVirtual;
-                        File.Copy(Path.Combine(template, "launcherConfig.xml"), file);
+                        File.Copy(this.LauncherConfigTemplate(deploymentType), file);
                     }
 
                     LauncherConfigManager.ModifyLauncherConfigTemplate(this.ProductInfo, deploymentType, folder);
                     var launcherConfig = LauncherConfigManager.ReadLauncherConfig(file);
                     results.Add(string.Format("{0}: {1} | {2}: {3} | {4}: {5}", deploymentType.DisplayName, launcherConfig.Metadata,
-                        LanguageManager.GetString(MLExpression.InstallProgram), string.Join(",", launcherConfig.InstallTaskSuccessExitCodes.Select(c => c.Value)),
-                        LanguageManager.GetString(MLExpression.UninstallProgram), string.Join(",", launcherConfig.UninstallTaskSuccessExitCodes.Select(c => c.Value))));
+                        LanguageManager.GetString(MLExpression.InstallProgram) + " " + LanguageManager.GetString(MLExpression.ExitCode), string.Join(",", launcherConfig.InstallTaskSuccessExitCodes.Select(c => c.Value)),
+                        LanguageManager.GetString(MLExpression.UninstallProgram) + " " + LanguageManager.GetString(MLExpression.ExitCode), string.Join(",", launcherConfig.UninstallTaskSuccessExitCodes.Select(c => c.Value))));
                     report(ProcessState.Completed, folder);
                 }
                 catch (Exception ex)
