@@ -185,9 +185,10 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
 
                     LauncherConfigManager.ModifyLauncherConfigTemplate(this.ProductInfo, deploymentType, folder);
                     var launcherConfig = LauncherConfigManager.ReadLauncherConfig(file);
-                    results.Add(string.Format("{0}: {1} | {2}: {3} | {4}: {5}", deploymentType.DisplayName, launcherConfig.Metadata,
-                        LanguageManager.GetString(MLExpression.InstallProgram) + " " + LanguageManager.GetString(MLExpression.ExitCode), string.Join(",", launcherConfig.InstallTaskSuccessExitCodes.Select(c => c.Value)),
-                        LanguageManager.GetString(MLExpression.UninstallProgram) + " " + LanguageManager.GetString(MLExpression.ExitCode), string.Join(",", launcherConfig.UninstallTaskSuccessExitCodes.Select(c => c.Value))));
+                    results.Add(string.Format("{0}: {1} | {2} {6}: {3} | {4} {6}: {5}", deploymentType.DisplayName, launcherConfig.Metadata,
+                        LanguageManager.GetString(MLExpression.InstallProgram), string.Join(",", launcherConfig.InstallTaskSuccessExitCodes.Select(c => c.Value)),
+                        LanguageManager.GetString(MLExpression.UninstallProgram), string.Join(",", launcherConfig.UninstallTaskSuccessExitCodes.Select(c => c.Value)),
+                        LanguageManager.GetString(MLExpression.ExitCode)));
                     report(ProcessState.Completed, folder);
                 }
                 catch (Exception ex)
