@@ -41,6 +41,14 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
             return name.Contains('_') && Version.TryParse(version, out parsed) ? version : null;
         }
 
+        /// <summary>
+        /// The launcher application of a version: package version 1 of the configured manufacturer and product.
+        /// </summary>
+        public static ProductInfo LauncherProductInfo(LauncherRegistrationConfiguration launcher, string version)
+        {
+            return new ProductInfo(launcher.LauncherManufacturer, launcher.LauncherProductName, version, "1");
+        }
+
         public static string InstallCommandLine(string msiFile, string licenseKey, string logDirectory, IEnumerable<string> customParams)
         {
             var parts = new List<string> { string.Format("msiexec /i \"{0}\" /qn", msiFile) };
@@ -93,7 +101,7 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
                 ZipFile.ExtractToDirectory(zipFile, unzipped);
             }, LanguageManager.GetString(MLExpression.UnzipLauncherPackageFailed));
 
-            var productInfo = new ProductInfo(launcher.LauncherManufacturer, launcher.LauncherProductName, version, "1");
+            var productInfo = LauncherProductInfo(launcher, version);
             var deploymentType = new DeploymentTypeInfo(InstallationType.Physical, "ML", Architecture.x99, string.Empty);
             string applicationPath = Path.Combine(this.site.DevelopmentDirectory, productInfo.Manufacturer, productInfo.Join('_'));
             string deploymentTypePath = Path.Combine(applicationPath, "Deploy", deploymentType.Join('_'));
