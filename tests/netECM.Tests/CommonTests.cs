@@ -42,6 +42,14 @@ namespace NetEcm.Tests
 
 			Assert.Equal(LanguageManager.GetString(MLExpression.WarningFolderNotMatchConfig), config.Warning);
 			Assert.False(string.IsNullOrEmpty(config.Warning));
+
+			string launcherConfig = Path.Combine(path, "Deploy", "P_ML_x64", "launcherConfig.xml");
+			using (File.OpenRead(launcherConfig))
+			{
+				Assert.Equal("Other_Tool_1.0_1_P_ML_x64", LauncherConfigManager.ReadLauncherConfig(launcherConfig).Metadata.ToString());
+			}
+			File.WriteAllText(launcherConfig, "<launcherConfig><metadata>");
+			Assert.Throws<System.Xml.XmlException>(() => DeploymentConfigReader.Read(path, TestSupport.Config(), Product).ToList());
 		}
 
 		[Fact]
@@ -95,7 +103,7 @@ namespace NetEcm.Tests
 			Assert.Equal("Acme_Tool_1.0_1_Full_P_en_x64", metadata.ToString());
 
 			ApplicationStructureHelper.Copy(appPath, Path.Combine(root, "deploy"), Product, new[] { deploymentType });
-			Assert.True(File.Exists(Path.Combine(root, "deploy", "Acme", "Acme_Tool_1.0_1", "Full_P_en_x64", "launcherConfig.xml")));
+			Assert.True(File.Exists(Path.Combine(root, "deploy", "Acme", "Acme_Tool_1.0_1", "Deploy", "Full_P_en_x64", "launcherConfig.xml")));
 			Assert.Throws<System.ArgumentException>(() => ApplicationStructureHelper.Copy(appPath, Path.Combine(root, "deploy"), Product, new[] { deploymentType }));
 		}
 

@@ -55,14 +55,15 @@ namespace NetEcm.Tests
 				proxy.Connect(site.HostName, null, null);
 			}
 			TestSupport.AddDistributionPointGroup(site.HostName, "DP Group 1", "{GROUP-1}");
+			site.DistributionPointGroups = new[] { "DP Group 1" };
 			var config = ConfigWithSelectedRequirement(site);
 			string path = TwoDeploymentTypes(site);
 			var arguments = new Arguments { SccmSiteName = "test SITE", ApplicationPath = path, CollectionCommand = "DSWR" };
 
 			new ConsoleRegistrationManager(arguments, config, new ProductVariableResolver(config)).RegisterApplication();
 
-			Assert.True(File.Exists(Path.Combine(site.DeploymentDirectory, "Acme", "Acme_Tool_1.0_1", "P_de_x64", "launcherConfig.xml")));
-			Assert.True(File.Exists(Path.Combine(site.DeploymentDirectory, "Acme", "Acme_Tool_1.0_1", "P_ML_x86", "install.cmd")));
+			Assert.True(File.Exists(Path.Combine(site.DeploymentDirectory, "Acme", "Acme_Tool_1.0_1", "Deploy", "P_de_x64", "launcherConfig.xml")));
+			Assert.True(File.Exists(Path.Combine(site.DeploymentDirectory, "Acme", "Acme_Tool_1.0_1", "Deploy", "P_ML_x86", "install.cmd")));
 			foreach (string command in new[] { "copy.txt", "registration.txt", "collection.txt" })
 			{
 				Assert.Equal("Acme Tool 1.0 1", File.ReadAllText(Path.Combine(site.DeploymentDirectory, "Acme", command)).Trim());
@@ -151,7 +152,7 @@ namespace NetEcm.Tests
 			var requirement = launcher.ReqCustomRequirements.Single();
 			Assert.Equal("SALES", requirement.Value);
 			Assert.Equal(@"SOFTWARE\Velvenor", requirement.RegistryKey);
-			Assert.Equal(Path.Combine(site.DeploymentDirectory, "Acme", "Acme_Tool_1.0_1", "P_de_x64"), launcher.PathContent);
+			Assert.Equal(Path.Combine(site.DeploymentDirectory, "Acme", "Acme_Tool_1.0_1", "Deploy", "P_de_x64"), launcher.PathContent);
 			var hardReboot = launcher.ExitCodes.Single(e => e.Code == 1641);
 			Assert.Equal(Microsoft.ConfigurationManagement.ApplicationManagement.ExitCodeClass.HardReboot, hardReboot.Class);
 			var detection = (Velvenor.NetEcm.App.Sccm.RegistryDetectionMethod)launcher.DetectionMethod;

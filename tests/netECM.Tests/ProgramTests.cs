@@ -67,6 +67,7 @@ namespace NetEcm.Tests
 				secondSite.SetAttributeValue("hostName", "SCCM02");
 				config.Element("sccmSites").Add(secondSite);
 			}), "/AppPath=x"));
+			Assert.Equal(1, Run(ProgramFolder(config => config.Element("sccmSites").Add(new XElement(config.Element("sccmSites").Element("sccmSite")))), "/AppPath=x"));
 			Assert.Equal(1, Run(ProgramFolder(config => config.Element("sccmSites").Element("sccmSite").Element("collectionTemplates").Element("collectionTemplate").SetAttributeValue("action", "Remove")), "/AppPath=x"));
 		}
 	}

@@ -75,9 +75,12 @@ namespace NetEcm.Tests
 				Assert.Equal(new[] { "Acme Tool 1.0 1", "Acme Tool 2.0 1" }, found.Values.OrderBy(v => v));
 				Assert.True(proxy.GetApplicationByName("Acme Tool 2.0 1").IsSuperseding);
 				Assert.False(proxy.GetApplicationByName("Acme Tool 1.0 1").IsSuperseding);
+				proxy.AddApplication(Application("3.0", new Dictionary<string, bool> { { oldModel, false } }), null, Script("Acme Tool 3.0 1", "P de x64", 0, 0));
 			}
 
-			var newApp = TestSupport.SiteObjects(host, "SMS_Application").Select(o => System.Xml.Linq.XElement.Parse(TestSupport.Property(o, "SDMPackageXML"))).Last();
+			var apps = TestSupport.SiteObjects(host, "SMS_Application").Select(o => System.Xml.Linq.XElement.Parse(TestSupport.Property(o, "SDMPackageXML"))).ToList();
+			Assert.Empty(apps.Last().Descendants("DeploymentTypeRule"));
+			var newApp = apps[apps.Count - 2];
 			var rule = newApp.Descendants("DeploymentTypeRule").Single();
 			Assert.Equal("true", (string)rule.Attribute("Uninstall"));
 			Assert.False(string.IsNullOrEmpty((string)rule.Attribute("DeploymentTypeLogicalName")));
@@ -87,19 +90,26 @@ namespace NetEcm.Tests
 		[Fact]
 		public void MissingApplicationLimitingCollectionOrDistributionPointGroupFail()
 		{
+			string host = TestSupport.NewHost();
+			string modelName;
 			using (var proxy = new SccmProxy())
 			{
-				string host = TestSupport.NewHost();
 				proxy.Connect(host, null, null);
 				Assert.Throws<System.Exception>(() => proxy.GetApplicationByName("Nothing 1 1"));
 				Assert.Throws<System.Exception>(() => proxy.CreateCollection("USR X", "Software", "Acme", 1, "No such collection"));
 				Assert.False(proxy.IsCollectionExisting("USR X"));
 				Assert.Throws<System.Exception>(() => proxy.CreateDeployment("All Users", "ScopeId_x/Application_y", "Nothing", true, true, false, false, false));
 
-				string modelName = proxy.AddApplication(Application("1.0", new Dictionary<string, bool>()), null, Script("Acme Tool 1.0 1", "P ML x99", 0, 0));
-				proxy.AssignDistributionPointGroups(modelName, new[] { "No such group" });
-				Assert.Empty(TestSupport.SiteObjects(host, "SMS_DPGroupInfo"));
+				modelName = proxy.AddApplication(Application("1.0", new Dictionary<string, bool>()), null, Script("Acme Tool 1.0 1", "P ML x99", 0, 0));
 			}
+
+			TestSupport.AddDistributionPointGroup(host, "DP Group 1", "{GROUP-1}");
+			using (var proxy = new SccmProxy())
+			{
+				proxy.Connect(host, null, null);
+				Assert.Throws<System.InvalidOperationException>(() => proxy.AssignDistributionPointGroups(modelName, new[] { "No such group", "DP Group 1" }));
+			}
+			Assert.NotNull(TestSupport.Property(TestSupport.SiteObjects(host, "SMS_DPGroupInfo").Single(), "PackageIDs"));
 		}
 	}
 }

@@ -38,7 +38,7 @@ namespace NetEcm.Tests
 				HostName = hostName,
 				DevelopmentDirectory = Path.Combine(root, "dev"),
 				DeploymentDirectory = Path.Combine(root, "deploy"),
-				DistributionPointGroups = new[] { "DP Group 1" },
+				DistributionPointGroups = new string[0],
 				CollectionTemplates = new[] { new CollectionTemplate(string.Empty, CollectionAction.Install, false, true) },
 				LocalizedApplicationDescriptionTemplate = "%PRODUCTNAME% of %MANUFACTURER%"
 			};

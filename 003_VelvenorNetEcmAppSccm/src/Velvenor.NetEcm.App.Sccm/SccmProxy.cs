@@ -127,6 +127,7 @@ namespace Velvenor.NetEcm.App.Sccm
 
 		public void AssignDistributionPointGroups(String modelId, IEnumerable<string> distributionPointGroups)
 		{
+			var missingGroups = new List<string>();
 			try
 			{
 				Log.Debug("Assign all distribution point groups to application");
@@ -162,6 +163,12 @@ namespace Velvenor.NetEcm.App.Sccm
 						}
 						#endregion
 
+						if (groupID == null)
+						{
+							missingGroups.Add(dpGroupName);
+							continue;
+						}
+
 						#region Assign packages
 
 						var parameters = new Dictionary<string, object> {{"PackageIDs", new string[] {package["PackageID"].StringValue}}};
@@ -171,10 +178,16 @@ namespace Velvenor.NetEcm.App.Sccm
 					}
 				}
 				#endregion
+
+				if (missingGroups.Count > 0)
+				{
+					throw new InvalidOperationException(String.Format(CultureInfo.InvariantCulture, "distribution point group not found: {0}", String.Join(", ", missingGroups)));
+				}
 			}
 			catch (Exception e)
 			{
 				Log.Error(e.Message);
+				throw;
 			}
 		}		
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Configuration;
+using System.Linq;
 
 namespace Velvenor.NetEcm.App.Config
 {
@@ -53,7 +54,7 @@ namespace Velvenor.NetEcm.App.Config
         {
             get
             {
-                var ret = (T)BaseGet(name);
+                var ret = this.Cast<T>().FirstOrDefault(element => name.Equals(element.ElementInformation.Properties["name"]?.Value));
                 if (ret == null)
                 {
                     throw new ConfigurationErrorsException(string.Format("entry '{0}' not found", name));
@@ -79,7 +80,8 @@ namespace Velvenor.NetEcm.App.Config
             {
                 throw new InvalidCastException(typeof(T).ToString());
             }
-            return element.GetHashCode();
+            // one key for each entry: entries with the same values are all kept
+            return element.ElementInformation;
         }
     }
 }

@@ -157,6 +157,7 @@ namespace Velvenor.NetEcm.App.Common
                 catch(Exception ex)
                 {
                   Log.Error("Error while reading launcherConfig.xml", ex);
+                  throw;
                 }
             }
             else 

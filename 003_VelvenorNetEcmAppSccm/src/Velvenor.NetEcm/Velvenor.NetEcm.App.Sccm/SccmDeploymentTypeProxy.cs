@@ -221,6 +221,10 @@ namespace Velvenor.NetEcm.App.Sccm
 
                 var keySplit = supersedence.Key.Split('/');
                 var oldDTLogicalName = GetDeploymentTypeLogicalNameByApplicationAndName(supersedence.Key, deploymentData.DeploymentTypeName);
+                if (oldDTLogicalName == null)
+                {
+                    continue;
+                }
 
                 deploymentType.Supersedes.Add(CreateSupersedenceRule(keySplit[0], keySplit[1], oldDTLogicalName, supersedence.Value));
             }
