@@ -157,7 +157,7 @@ namespace Velvenor.NetEcm.App.Common
             {
                 string sourceDeploymentFolderName = deploymentTypeInfo.Join('_');
                 string sourceApplicationDeploymentFolderPath = Path.Combine(Path.Combine(pathSource, "Deploy"), sourceDeploymentFolderName);
-                string newApplicationDeploymentFolderPath = Path.Combine(Path.Combine(Path.Combine(Path.Combine(pathDest, productInfo.Manufacturer), appFolderName), "Deploy"), sourceDeploymentFolderName);
+                string newApplicationDeploymentFolderPath = Path.Combine(Path.Combine(newApplicationFolderPath, "Deploy"), sourceDeploymentFolderName);
 
                 CopyDirectory(sourceApplicationDeploymentFolderPath, newApplicationDeploymentFolderPath);
             }
