@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr SDK's application model (ApplicationManagement and its Serialization):
-// only the types and members that 003_VelvenorNetEcmAppSccm calls. The model classes hold what is set
+// only the types and members that Velvenor.NetEcm.App.Sccm calls. The model classes hold what is set
 // on them; SccmSerializer writes an application with its deployment types as the XML that the
 // stand-in site (SiteStore) reads when the application is stored.
 using System;

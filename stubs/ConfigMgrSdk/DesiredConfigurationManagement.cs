@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr SDK's desired configuration model (rules, expressions, settings): only the
-// types and members that 003_VelvenorNetEcmAppSccm calls. The objects hold what is set on them; the
+// types and members that Velvenor.NetEcm.App.Sccm calls. The objects hold what is set on them; the
 // stand-in's SccmSerializer writes them into an application's XML.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr SDK's management provider (ManagementProvider, WqlQueryEngine): only the
-// types and members that 003_VelvenorNetEcmAppSccm calls. Instead of a site server's WMI provider it
+// types and members that Velvenor.NetEcm.App.Sccm calls. Instead of a site server's WMI provider it
 // keeps one site's objects in an XML file per host name (see SiteStore), so what one run registers
 // the next run finds.
 using System;
