@@ -114,7 +114,7 @@ namespace Velvenor.NetEcm.App.Common
             };
         }
 
-        private static AbstractDeploymentConfig CreateScirptDeploymentConfig(ScriptConfiguration scriptConfiguration, DeploymentTypeInfo deploymentTypeInfo)
+        private static AbstractDeploymentConfig CreateScriptDeploymentConfig(ScriptConfiguration scriptConfiguration, DeploymentTypeInfo deploymentTypeInfo)
         {
             string installationProgram = string.Empty;
             string uninstallProgram = string.Empty;
@@ -174,7 +174,7 @@ namespace Velvenor.NetEcm.App.Common
                 }
                 else
                 {
-                    deploymentConfig = CreateScirptDeploymentConfig(configManager.ScriptConfiguration, deploymentTypeInfo);
+                    deploymentConfig = CreateScriptDeploymentConfig(configManager.ScriptConfiguration, deploymentTypeInfo);
                 }
             }
 

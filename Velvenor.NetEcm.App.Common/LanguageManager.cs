@@ -7,10 +7,10 @@ namespace Velvenor.NetEcm.App.Common
 {
     public static class LanguageManager
     {
-        public const string CommonRessourceFile = "Velvenor.NetEcm.App.Common.Resources.Lang.Common";
+        public const string CommonResourceFile = "Velvenor.NetEcm.App.Common.Resources.Lang.Common";
         public const string DefaultCollectionNameTemplate = "{0} %MANUFACTURER% %PRODUCTNAME%";
 
-        private static ResourceManager resourceManager = new ResourceManager(CommonRessourceFile, Assembly.GetExecutingAssembly());
+        private static ResourceManager resourceManager = new ResourceManager(CommonResourceFile, Assembly.GetExecutingAssembly());
 
         public static void SetLanguage(System.Globalization.CultureInfo ci)
         {

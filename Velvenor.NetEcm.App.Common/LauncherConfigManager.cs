@@ -64,13 +64,13 @@ namespace Velvenor.NetEcm.App.Common
 
 		public static void ModifyLauncherConfigTemplate(ProductInfo productInfo, DeploymentTypeInfo deploymentTypeInfo, string deployPath)
 		{
-			string candidatFullName = Path.Combine(deployPath, "launcherConfig.xml");
-			if (File.Exists(candidatFullName))
+			string launcherConfigFile = Path.Combine(deployPath, "launcherConfig.xml");
+			if (File.Exists(launcherConfigFile))
 			{
 				string xPathBase = "/launcherConfig/metadata/";
 
 				XmlDocument launcherConfig = new XmlDocument();
-				launcherConfig.Load(candidatFullName);
+				launcherConfig.Load(launcherConfigFile);
 
 				SetXmlNodeValue(launcherConfig, xPathBase + ElementNameManufacturer, productInfo.Manufacturer);
 				SetXmlNodeValue(launcherConfig, xPathBase + ElementNameProductName, productInfo.ProductName);
@@ -81,7 +81,7 @@ namespace Velvenor.NetEcm.App.Common
 				SetXmlNodeValue(launcherConfig, xPathBase + ElementNameLanguage, deploymentTypeInfo.Language.ToString());
 				SetXmlNodeValue(launcherConfig, xPathBase + ElementNameArchitecture, deploymentTypeInfo.Architecture.ToString());
 
-				launcherConfig.Save(candidatFullName);
+				launcherConfig.Save(launcherConfigFile);
 			}
 		}
 

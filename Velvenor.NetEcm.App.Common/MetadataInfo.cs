@@ -6,7 +6,7 @@ namespace Velvenor.NetEcm.App.Common
 	public class MetadataInfo
 	{
 		public MetadataInfo(string manufacturer, string productName, string version, string packageVersion, string configurationName,
-							InstallationType installationType, string languange, string architecture)
+							InstallationType installationType, string language, string architecture)
 		{
 			if (string.IsNullOrEmpty(manufacturer))
 				throw new ArgumentException("manufacturer is null or empty");
@@ -20,8 +20,8 @@ namespace Velvenor.NetEcm.App.Common
 			if (string.IsNullOrEmpty(packageVersion))
 				throw new ArgumentException("packageVersion is null or empty");
 
-			if (string.IsNullOrEmpty(languange))
-				throw new ArgumentException("languange is null or empty");
+			if (string.IsNullOrEmpty(language))
+				throw new ArgumentException("language is null or empty");
 
 			if (string.IsNullOrEmpty(architecture))
 				throw new ArgumentException("architecture is null or empty");
@@ -32,7 +32,7 @@ namespace Velvenor.NetEcm.App.Common
 			this.PackageVersion = packageVersion;
 			this.InstallationType = installationType;
 			this.ConfigurationName = configurationName;
-			this.Language = languange;
+			this.Language = language;
 			this.Architecture = architecture;
 		}
 

@@ -12,7 +12,7 @@ namespace Velvenor.NetEcm.App.Common
             this.AppModelName = appModelName;
             this.ProductName = productName;
             this.DeploymentTypes = deploymentTypes;
-            this.Supersed = false;
+            this.Superseded = false;
             this.Uninstall = false;
         }
 
@@ -20,7 +20,7 @@ namespace Velvenor.NetEcm.App.Common
 
         public string ProductName { get; private set; }
 
-        public bool Supersed { get; set; }
+        public bool Superseded { get; set; }
 
         public bool Uninstall { get; set; }
 

@@ -20,7 +20,7 @@ namespace Velvenor.NetEcm.App.Sccm
 		/// <param name="productName">Product name.</param>
 		/// <param name="deploymentTypeName">Deployment type name.</param>
 		/// <param name="reqArchitecture">Requirement architecture.</param>
-		/// <param name="reqPrimaryDeivce">Requirement primary device.</param>
+		/// <param name="reqPrimaryDevice">Requirement primary device.</param>
 		/// <param name="reqLanguages">Requirement language.</param>
 		/// <param name="reqCustomRequirements">Requirement custom requirements.</param>
 		/// <param name="persistContentInClientCache">Persist content in client cache or not.</param>
@@ -28,7 +28,7 @@ namespace Velvenor.NetEcm.App.Sccm
 										 string productName,
 										 string deploymentTypeName,
 										 int reqArchitecture,
-										 int reqPrimaryDeivce,
+										 int reqPrimaryDevice,
 										 IEnumerable<CultureInfo> reqLanguages,
 										 IEnumerable<CustomRequirement> reqCustomRequirements,
 										 bool persistContentInClientCache)
@@ -37,7 +37,7 @@ namespace Velvenor.NetEcm.App.Sccm
 			this.productName = productName;
 			this.DeploymentTypeName = deploymentTypeName;
 			this.ReqArchitecture = (Architecture)reqArchitecture;
-			this.ReqPrimaryDeivce = (PrimaryDeviceCondition)reqPrimaryDeivce;
+			this.ReqPrimaryDevice = (PrimaryDeviceCondition)reqPrimaryDevice;
 			this.ReqLanguages = reqLanguages;
 			this.ReqCustomRequirements = reqCustomRequirements;
 			this.PersistContentInClientCache = persistContentInClientCache;
@@ -72,7 +72,7 @@ namespace Velvenor.NetEcm.App.Sccm
 		/// <summary>
 		/// Requirement primary device.
 		/// </summary>
-		public PrimaryDeviceCondition ReqPrimaryDeivce { get; set; }
+		public PrimaryDeviceCondition ReqPrimaryDevice { get; set; }
 
 		/// <summary>
 		/// Requirement language.

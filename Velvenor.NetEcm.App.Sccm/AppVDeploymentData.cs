@@ -12,7 +12,7 @@ namespace Velvenor.NetEcm.App.Sccm
 		public AppVDeploymentData(string productName,
 								  string deploymentTypeName,
 								  int reqArchitecture,
-								  int reqPrimaryDeivce,
+								  int reqPrimaryDevice,
 								  IEnumerable<CultureInfo> reqLanguages,
 								  IEnumerable<CustomRequirement> reqCustomRequirements,
 								  bool persistContentInClientCache,
@@ -23,7 +23,7 @@ namespace Velvenor.NetEcm.App.Sccm
 				productName,
 				deploymentTypeName,
 				reqArchitecture,
-				reqPrimaryDeivce,
+				reqPrimaryDevice,
 				reqLanguages,
 				reqCustomRequirements,
 				persistContentInClientCache)

@@ -247,10 +247,10 @@ namespace Velvenor.NetEcm.App.Sccm
 
         private void CreateRequirements(AbstractDeploymentData deploymentData, DeploymentType deploymentType)
         {
-            if (deploymentData.ReqPrimaryDeivce != PrimaryDeviceCondition.AllDevices)
+            if (deploymentData.ReqPrimaryDevice != PrimaryDeviceCondition.AllDevices)
             {
                 Log.DebugFormat(CultureInfo.InvariantCulture, "Create primary device condition.");
-                deploymentType.Requirements.Add(globalConditionProxy.CreatePrimaryDeviceRule(deploymentData.ReqPrimaryDeivce == PrimaryDeviceCondition.IsPrimaryDevice));
+                deploymentType.Requirements.Add(globalConditionProxy.CreatePrimaryDeviceRule(deploymentData.ReqPrimaryDevice == PrimaryDeviceCondition.IsPrimaryDevice));
             }
 
             if (deploymentData.ReqLanguages.Count() > 0)

@@ -16,12 +16,12 @@ namespace Velvenor.NetEcm.App.Sccm
 		public AbstractDetectionMethod DetectionMethod { get; private set; }
 
 		public ScriptDeploymentData(string productName, string deploymentTypeName, 
-									int reqArchitecture, int reqPrimaryDeivce, IEnumerable<CultureInfo> reqLanguages, 
+									int reqArchitecture, int reqPrimaryDevice, IEnumerable<CultureInfo> reqLanguages, 
 									IEnumerable<CustomRequirement> reqCustomRequirements, bool persistContentInClientCache,
 									string pathContent, string[] files, string installProgram, string uninstallProgram, 
 									bool runProgramAs32BitProcess, HashSet<SccmExitCode> exitCodes, AbstractDetectionMethod detectionMethod) : 
 						base(DeploymentDataType.Script, productName, deploymentTypeName,
-									reqArchitecture, reqPrimaryDeivce, reqLanguages, 
+									reqArchitecture, reqPrimaryDevice, reqLanguages, 
 									reqCustomRequirements, persistContentInClientCache)
 		{
 			PathContent = pathContent;

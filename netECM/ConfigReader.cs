@@ -8,7 +8,6 @@ using System.IO;
 using log4net;
 using Velvenor.NetEcm.App.Common;
 using Velvenor.NetEcm.App.Config;
-using CustomerParameterConfigElement = Velvenor.NetEcm.App.Config.CustomerParameterConfigElement;
 
 namespace Velvenor.NetEcm.App
 {
@@ -25,7 +24,7 @@ namespace Velvenor.NetEcm.App
             string strDocumentationTemplate = ValidateRequiredPathElement(_configurationSection.DocumentationTemplate.Name, "documentationTemplate");
             string strDeployTemplatePhysical = ValidateRequiredPathElement(_configurationSection.DeployTemplatePhysical.Name, "deployTemplatePhysical");
             string strDeployTemplateVirtual = ValidateOptionalPathElement(_configurationSection.DeployTemplateVirtual.Name, "deployTemplateVirtual");
-            CultureInfo cultiureInfoLanguage = ValidateCultureInfoElement(_configurationSection.Gui.Language.Name, "language");
+            CultureInfo guiLanguage = ValidateCultureInfoElement(_configurationSection.Gui.Language.Name, "language");
             IEnumerable<string> languages = ValidateLanguageConfigElementCollection(_configurationSection.Languages, "languages");
             CollectionConfiguration usrCollectionTemplate = ValidateCollectionTemplateElement(_configurationSection.GlobalCollectionConfiguration.UserCollectionTemplate, "userCollectionTemplate");
             CollectionConfiguration devCollectionTemplate = ValidateCollectionTemplateElement(_configurationSection.GlobalCollectionConfiguration.DeviceCollectionTemplate, "deviceCollectionTemplate");
@@ -41,7 +40,7 @@ namespace Velvenor.NetEcm.App
                 _configurationSection.LauncherConfiguration);
             return new ConfigManager(sccmSites, languages, customRequirements,
                 launcherConfiguration, scriptConfiguration, msiConfiguration, appvConfiguration,
-                strDocumentationTemplate, strDeployTemplatePhysical, strDeployTemplateVirtual, strLicenseKey, cultiureInfoLanguage, usrCollectionTemplate,
+                strDocumentationTemplate, strDeployTemplatePhysical, strDeployTemplateVirtual, strLicenseKey, guiLanguage, usrCollectionTemplate,
                 devCollectionTemplate, launcherRegistrationConfiguration, collectionDialogConfiguration);
         }
 
@@ -119,7 +118,7 @@ namespace Velvenor.NetEcm.App
             var workDirectory = launcherRegistrationConfiguration.WorkDirectory.Value;
             var licenseKey = launcherRegistrationConfiguration.LicenseKey.Value;
             var logDirectory = launcherRegistrationConfiguration.LogDirectory.Value;
-            var customParameters = launcherRegistrationConfiguration.CustomParameters.Cast<CustomerParameterConfigElement>().Select(x => x.Value);
+            var customParameters = launcherRegistrationConfiguration.CustomParameters.Cast<CustomParameterConfigElement>().Select(x => x.Value);
             var pathRegistry = launcherConfiguration.PathRegistry.Value;
             var collectionCode = launcherRegistrationConfiguration.CollectionCode.Value;
 
@@ -150,8 +149,8 @@ namespace Velvenor.NetEcm.App
 
             if (string.IsNullOrEmpty(workDirectory))
             {
-                var mydocumentsPath = Assembly.GetExecutingAssembly().Location;
-                workDirectory = Path.Combine(Path.GetDirectoryName(mydocumentsPath), "Work");
+                var assemblyPath = Assembly.GetExecutingAssembly().Location;
+                workDirectory = Path.Combine(Path.GetDirectoryName(assemblyPath), "Work");
             }
 
             if (string.IsNullOrEmpty(pathRegistry))
@@ -415,15 +414,15 @@ namespace Velvenor.NetEcm.App
         
         private static CollectionTemplate ValidateSiteCollectionTemplate(SiteCollectionTemplateConfigElement element)
         {
-            CollectionAction collactionAction;
-            if(!TryParseEnum(element.Action, out collactionAction))
+            CollectionAction collectionAction;
+            if(!TryParseEnum(element.Action, out collectionAction))
             {
                 string message = string.Format("Configuration Element collectionTemplate must exist and has to contain a valid action (install or uninstall).");
                 Log.Warn(message);
                 throw new ConfigurationErrorsException(message);
             }
 
-            return new CollectionTemplate(element.Suffix, collactionAction, element.WolEnabled, element.NotifyUser);
+            return new CollectionTemplate(element.Suffix, collectionAction, element.WolEnabled, element.NotifyUser);
         }
 
         private static HashSet<CustomRequirement> ValidateCustomRequirementConfigElementCollection(CustomRequirementConfigElementCollection elementCollection, string elementName)

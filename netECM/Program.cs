@@ -190,8 +190,8 @@ namespace Velvenor.NetEcm.App
             {
                 try
                 {
-                    var wizard = new RegistrationWizard.ConsoleRegistrationManager(arguments, configManager, productVariableResolver);
-                    wizard.RegisterApplication();
+                    var registrationManager = new RegistrationWizard.ConsoleRegistrationManager(arguments, configManager, productVariableResolver);
+                    registrationManager.RegisterApplication();
                 }
                 catch (ConsoleRegistrationException cre)
                 {

@@ -36,7 +36,7 @@ namespace Velvenor.NetEcm.App
             this.registerLauncherToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.butonCreateFolders = new System.Windows.Forms.Button();
+            this.buttonCreateFolders = new System.Windows.Forms.Button();
             this.buttonRegisterApplication = new System.Windows.Forms.Button();
             this.buttonAddCollections = new System.Windows.Forms.Button();
             this.buttonPrepareConfig = new System.Windows.Forms.Button();
@@ -101,19 +101,19 @@ namespace Velvenor.NetEcm.App
             this.aboutToolStripMenuItem.Text = "About...";
             this.aboutToolStripMenuItem.Click += new System.EventHandler(this.AboutClicked);
             // 
-            // butonCreateFolders
+            // buttonCreateFolders
             // 
-            this.butonCreateFolders.Image = global::Velvenor.NetEcm.App.Properties.Resources.CreateFolder;
-            this.butonCreateFolders.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.butonCreateFolders.Location = new System.Drawing.Point(12, 34);
-            this.butonCreateFolders.Name = "butonCreateFolders";
-            this.butonCreateFolders.Size = new System.Drawing.Size(260, 75);
-            this.butonCreateFolders.TabIndex = 1;
-            this.butonCreateFolders.TabStop = false;
-            this.butonCreateFolders.Text = "[Create Folders]";
-            this.butonCreateFolders.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.butonCreateFolders.UseVisualStyleBackColor = true;
-            this.butonCreateFolders.Click += new System.EventHandler(this.CreateFoldersClicked);
+            this.buttonCreateFolders.Image = global::Velvenor.NetEcm.App.Properties.Resources.CreateFolder;
+            this.buttonCreateFolders.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonCreateFolders.Location = new System.Drawing.Point(12, 34);
+            this.buttonCreateFolders.Name = "buttonCreateFolders";
+            this.buttonCreateFolders.Size = new System.Drawing.Size(260, 75);
+            this.buttonCreateFolders.TabIndex = 1;
+            this.buttonCreateFolders.TabStop = false;
+            this.buttonCreateFolders.Text = "[Create Folders]";
+            this.buttonCreateFolders.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.buttonCreateFolders.UseVisualStyleBackColor = true;
+            this.buttonCreateFolders.Click += new System.EventHandler(this.CreateFoldersClicked);
             // 
             // buttonRegisterApplication
             // 
@@ -161,7 +161,7 @@ namespace Velvenor.NetEcm.App
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(285, 372);
             this.Controls.Add(this.buttonPrepareConfig);
-            this.Controls.Add(this.butonCreateFolders);
+            this.Controls.Add(this.buttonCreateFolders);
             this.Controls.Add(this.buttonRegisterApplication);
             this.Controls.Add(this.buttonAddCollections);
             this.Controls.Add(this.menuStrip1);
@@ -181,7 +181,7 @@ namespace Velvenor.NetEcm.App
         #endregion
 
         private System.Windows.Forms.Button buttonRegisterApplication;
-        private System.Windows.Forms.Button butonCreateFolders;
+        private System.Windows.Forms.Button buttonCreateFolders;
         private System.Windows.Forms.Button buttonAddCollections;
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;

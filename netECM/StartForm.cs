@@ -81,7 +81,7 @@ namespace Velvenor.NetEcm.App
         private void DisableControls()
         {
             this.toolsToolStripMenuItem.Enabled = false;
-            this.butonCreateFolders.Enabled = false;
+            this.buttonCreateFolders.Enabled = false;
             this.buttonPrepareConfig.Enabled = false;
             this.buttonRegisterApplication.Enabled = false;
             this.buttonAddCollections.Enabled = false;
@@ -89,7 +89,7 @@ namespace Velvenor.NetEcm.App
 
         private void SetLanguage()
         {
-            this.butonCreateFolders.Text = LanguageManager.GetString(MLExpression.AppButtonCreateFolders);
+            this.buttonCreateFolders.Text = LanguageManager.GetString(MLExpression.AppButtonCreateFolders);
             this.buttonPrepareConfig.Text = LanguageManager.GetString(MLExpression.PrepareConfig);
             this.buttonRegisterApplication.Text = LanguageManager.GetString(MLExpression.RegistrationApplication);
             this.buttonAddCollections.Text = LanguageManager.GetString(MLExpression.TitleAddCollectionsAndDeployments);

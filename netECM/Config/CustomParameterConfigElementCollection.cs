@@ -3,7 +3,7 @@ using System.Configuration;
 namespace Velvenor.NetEcm.App.Config
 {
     [ConfigurationCollection(typeof(DistributionPointGroupConfigElementCollection), AddItemName = @"customParameter", CollectionType = ConfigurationElementCollectionType.BasicMap)]
-    internal class CustomParameterConfigElementCollection : ConfigElementCollection<CustomerParameterConfigElement>
+    internal class CustomParameterConfigElementCollection : ConfigElementCollection<CustomParameterConfigElement>
     {
     }
 }

@@ -50,7 +50,7 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
             this.dataGridViewReplaceable.Rows.Clear();
             foreach (var supersede in this.replaceable)
             {
-                this.dataGridViewReplaceable.Rows.Add(supersede.ProductName, supersede.Supersed, supersede.Uninstall);
+                this.dataGridViewReplaceable.Rows.Add(supersede.ProductName, supersede.Superseded, supersede.Uninstall);
             }
 
             this.listBoxNotReplaceable.Items.Clear();
@@ -63,11 +63,11 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
             this.dataGridViewReplaceable.EndEdit();
             for (int i = 0; i < this.replaceable.Count; i++)
             {
-                this.replaceable[i].Supersed = true.Equals(this.dataGridViewReplaceable.Rows[i].Cells[1].Value);
+                this.replaceable[i].Superseded = true.Equals(this.dataGridViewReplaceable.Rows[i].Cells[1].Value);
                 this.replaceable[i].Uninstall = true.Equals(this.dataGridViewReplaceable.Rows[i].Cells[2].Value);
             }
 
-            this.wizard.Supersedes = this.replaceable.Where(s => s.Supersed).ToList();
+            this.wizard.Supersedes = this.replaceable.Where(s => s.Superseded).ToList();
             this.wizard.Data.SupersededApplications = this.wizard.Supersedes.ToDictionary(s => s.AppModelName, s => s.Uninstall);
             return true;
         }

@@ -146,7 +146,7 @@ namespace NetEcm.Tests
 			Assert.Equal("Tool of Acme", data.ProductInfo.LocalizedDescription);
 			Assert.Equal("Acme Tool 1.0 1 - P de x64", launcher.Name);
 			Assert.Equal(Velvenor.NetEcm.App.Sccm.Architecture.x64, launcher.ReqArchitecture);
-			Assert.Equal(Velvenor.NetEcm.App.Sccm.PrimaryDeviceCondition.NotPrimaryDevice, launcher.ReqPrimaryDeivce);
+			Assert.Equal(Velvenor.NetEcm.App.Sccm.PrimaryDeviceCondition.NotPrimaryDevice, launcher.ReqPrimaryDevice);
 			Assert.Equal(new[] { "de" }, launcherConfig.Requirements.Iso639LanguageCodes);
 			Assert.Equal(launcherConfig.Requirements.Cultures, launcher.ReqLanguages);
 			var requirement = launcher.ReqCustomRequirements.Single();

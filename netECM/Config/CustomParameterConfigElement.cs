@@ -3,7 +3,7 @@ using System.Configuration;
 namespace Velvenor.NetEcm.App.Config
 {
     // ReSharper disable once ClassNeverInstantiated.Global
-    internal class CustomerParameterConfigElement : ConfigurationElement
+    internal class CustomParameterConfigElement : ConfigurationElement
     {
         [ConfigurationProperty("value", IsRequired = true)]
         public string Value
