@@ -27,7 +27,7 @@ namespace Velvenor.NetEcm.App.Sccm
 
         public void MoveCollectionToFolders(string collectionID, int collectionType, string collectionPath, string collectionFolder)
         {          
-            SccmObjectContainerNodeType nodeType = (collectionType == 1) ? SccmObjectContainerNodeType.SMS_Collection_User : SccmObjectContainerNodeType.SMS_Collection_Device;
+            SccmObjectContainerNodeType nodeType = (collectionType == (int)CollectionType.UserTargeted) ? SccmObjectContainerNodeType.SMS_Collection_User : SccmObjectContainerNodeType.SMS_Collection_Device;
             int parentNodeId = CreateFolderHierarchy(collectionPath, nodeType, 0);
 
             MoveConsoleFolderItem(collectionID, nodeType, collectionFolder, parentNodeId);

@@ -32,11 +32,11 @@ namespace Velvenor.NetEcm.App.Sccm
     public Rule CreatePrimaryDeviceRule(bool installOnlyOnPrimaryDevice)
     {
       var operands = new CustomCollection<ExpressionBase>();
-      operands.Add(new GlobalSettingReference("GLOBAL", "PrimaryDevice", DataType.Boolean, "PrimaryDevice_Setting_LogicalName", (ConfigurationItemSettingSourceType)15));
+      operands.Add(new GlobalSettingReference(Const.GlobalAuthoringScopeID, Const.PrimaryDevice.LogicalName, DataType.Boolean, Const.PrimaryDevice.SettingLogicalName, (ConfigurationItemSettingSourceType)15));
       operands.Add(new ConstantValue(installOnlyOnPrimaryDevice.ToString(), DataType.Boolean));
       Expression expression = new Expression(ExpressionOperator.IsEquals, operands);
       Annotation annotation = new Annotation();
-      annotation.DisplayName.Text = string.Format(CultureInfo.InvariantCulture, "Primary device Equals {0}", installOnlyOnPrimaryDevice);
+      annotation.DisplayName.Text = string.Format(CultureInfo.InvariantCulture, Const.PrimaryDevice.Description, installOnlyOnPrimaryDevice);
 
       return new Rule(Utilities.NewObjectId(typeof(Rule)), NoncomplianceSeverity.None, annotation, expression);
     }
@@ -44,7 +44,7 @@ namespace Velvenor.NetEcm.App.Sccm
     public Rule CreateOSLanguageRule(IList<CultureInfo> languages)
     {
       var operands = new CustomCollection<ExpressionBase>();
-      operands.Add(new GlobalSettingReference("GLOBAL", "OSLanguage", DataType.Int64, "OSLanguage_Setting_LogicalName", (ConfigurationItemSettingSourceType)15));
+      operands.Add(new GlobalSettingReference(Const.GlobalAuthoringScopeID, Const.OSLanguage.LogicalName, DataType.Int64, Const.OSLanguage.SettingLogicalName, (ConfigurationItemSettingSourceType)15));
 
       ConstantValueList list = new ConstantValueList(DataType.Int64Array);
       foreach (var language in languages)
@@ -56,7 +56,7 @@ namespace Velvenor.NetEcm.App.Sccm
 
       Expression expression = new Expression(ExpressionOperator.OneOf, operands);
       Annotation annotation = new Annotation();
-      annotation.DisplayName.Text = "Operating system language";
+      annotation.DisplayName.Text = Const.OSLanguage.Description;
 
       return new Rule(Utilities.NewObjectId(typeof(Rule)), NoncomplianceSeverity.None, annotation, expression);
     }
@@ -66,12 +66,12 @@ namespace Velvenor.NetEcm.App.Sccm
       CreateGlobalArchitectureCondition();
 
       var operands = new CustomCollection<ExpressionBase>();
-      operands.Add(new GlobalExpression("ScopeID_IsX64OS", "IsX64OS"));
+      operands.Add(new GlobalExpression(Const.OSArchitecture.ScopeID, Const.OSArchitecture.LogicalName));
       operands.Add(new ConstantValue((architecture == Architecture.x64).ToString(), DataType.Boolean));
 
       Expression expression = new Expression(ExpressionOperator.IsEquals, operands);
       Annotation annotation = new Annotation();
-      annotation.DisplayName.Text = "X64 operating system";
+      annotation.DisplayName.Text = Const.OSArchitecture.Description;
 
       return new Rule(Utilities.NewObjectId(typeof(Rule)), NoncomplianceSeverity.None, annotation, expression);
     }
@@ -219,15 +219,15 @@ namespace Velvenor.NetEcm.App.Sccm
                 </Rules>
                 </GlobalExpression>
             </DesiredConfigurationDigest>",
-                           "ScopeID_IsX64OS",
-                           "IsX64OS",
+                           Const.OSArchitecture.ScopeID,
+                           Const.OSArchitecture.LogicalName,
                            conditionName,
                            Guid.NewGuid());
     }
 
     private void CreateGlobalArchitectureCondition()
     {
-      CreateGlobalCondition("ScopeID_IsX64OS/IsX64OS", GetArchitectureCondition("X64 operating system"));
+      CreateGlobalCondition(Const.OSArchitecture.CIUniqueID, GetArchitectureCondition(Const.OSArchitecture.Description));
     }
 
     private void CreateGlobalRegistryCondition(CustomRequirement customRequirement)
@@ -269,13 +269,9 @@ namespace Velvenor.NetEcm.App.Sccm
         break;
       }
 
-      switch (categoryInstance_UniqueID)
+      if (categoryInstance_UniqueID == null)
       {
-        case null:
-          Log.DebugFormat(CultureInfo.InvariantCulture, "CategoryInstance '{0}' not found.", categoryInstance_Name);
-          break;
-        default:
-          break;
+        Log.DebugFormat(CultureInfo.InvariantCulture, "CategoryInstance '{0}' not found.", categoryInstance_Name);
       }
 
       return categoryInstance_UniqueID;
@@ -287,11 +283,11 @@ namespace Velvenor.NetEcm.App.Sccm
       {
         Log.Info("Create new global condition.");
 
-        string categoryInstance_UniqueID = this.CreateCategoryInstance("Custom");
+        string categoryInstance_UniqueID = this.CreateCategoryInstance(Const.CategoryInstance.Name);
 
         IResultObject globalCondition = this.connection.CreateInstance("SMS_GlobalCondition");
         globalCondition["CategoryInstance_UniqueIDs"].StringArrayValue = new string[] { categoryInstance_UniqueID };
-        globalCondition["LocalizedCategoryInstanceNames"].StringArrayValue = new string[] { "Custom" };
+        globalCondition["LocalizedCategoryInstanceNames"].StringArrayValue = new string[] { Const.CategoryInstance.Name };
         globalCondition["SDMPackageXML"].StringValue = xml;
         globalCondition.Put();
       }

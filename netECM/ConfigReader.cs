@@ -294,7 +294,7 @@ namespace Velvenor.NetEcm.App
                     Log.Warn(message);
                     throw new ConfigurationErrorsException(message);
                 }
-                nameTemplate = string.Format("{0} %MANUFACTURER% %PRODUCTNAME%", element.Prefix);
+                nameTemplate = string.Format(LanguageManager.DefaultCollectionNameTemplate, element.Prefix);
                 Log.InfoFormat("No NameTemplate for {0} {1} is defined in configuration. Set default NameTemplate '{2}'.",
                     parentElementName, elementName, nameTemplate);
             }
@@ -340,7 +340,7 @@ namespace Velvenor.NetEcm.App
                     {
                         switch(commandElement.ExecutionTime.ToUpper())
                         {
-                            case "COPY":
+                            case Constant.ExecutionTimeCopy:
                                 if(commandAfterCopy != null)
                                 {
                                     string message = string.Format("Only one Command can be configured for execution after copy. Site: {0}", siteElement.Name);
@@ -349,7 +349,7 @@ namespace Velvenor.NetEcm.App
                                 }
                                 commandAfterCopy = commandElement.GetCommand();
                                 continue;
-                            case "REGISTRATION":
+                            case Constant.ExecutionTimeRegistration:
                                 if(commandAfterRegistration != null)
                                 {
                                     string message = string.Format("Only one Command can be configured for execution after registration. Site: {0}", siteElement.Name);
@@ -358,7 +358,7 @@ namespace Velvenor.NetEcm.App
                                 }
                                 commandAfterRegistration = commandElement.GetCommand();
                                 continue;
-                            case "ADDCOLLECTION":
+                            case Constant.ExecutionTimeAddCollection:
                                 if (commandAfterAddingCollection != null)
                                 {
                                     string message = string.Format("Only one Command can be configured for execution after adding a collection/deployment. Site: {0}", siteElement.Name);
@@ -367,7 +367,7 @@ namespace Velvenor.NetEcm.App
                                 }
                                 commandAfterAddingCollection = commandElement.GetCommand();
                                 continue;
-                            case "FOLDERCREATED":
+                            case Constant.ExecutionTimeFolderCreated:
                                 if (commandAfterFolderCreated != null)
                                 {
                                     string message = string.Format("Only one Command can be configured for execution after creating a folder. Site: {0}", siteElement.Name);

@@ -35,7 +35,7 @@ namespace Velvenor.NetEcm.App.Config
         }
 
         [ConfigurationProperty("executionTime", DefaultValue = "Copy", IsRequired = true)]
-        [RegexStringValidator(@"(?i)(COPY|REGISTRATION|ADDCOLLECTION|FOLDERCREATED)(?-i)")]
+        [RegexStringValidator(Constant.ExecutionTimeRegex)]
         public string ExecutionTime
         {
             get
