@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace Velvenor.NetEcm.App.Common
 {
 	public class CustomRequirement
@@ -30,7 +28,7 @@ namespace Velvenor.NetEcm.App.Common
 				IsRequired = this.IsRequired
 			};
 
-			value.Options.UnionWith((IEnumerable<RequirementOption>)this.Options.Clone());
+			value.Options.UnionWith(this.Options.Clone());
 
 			return value;
 		}

@@ -50,7 +50,7 @@ namespace Velvenor.NetEcm.App.Common
                 {
                     if (singleDeploymentConfig.Architecture == Architecture.x86)
                     {
-                        ((singleDeploymentConfig as ScriptDeploymentConfig)).RunProgramAs32BitProcess = true;
+                        (singleDeploymentConfig as ScriptDeploymentConfig).RunProgramAs32BitProcess = true;
                     }
                 }
             }

@@ -52,14 +52,10 @@ namespace Velvenor.NetEcm.App.Common
             switch (parts.Length)
             {
                 case 3:
-                    InstallationType itP = InstallationTypeFormatter.Parse(parts[0]);
-                    Architecture archP = ArchitectureFormatter.Parse(parts[2]);
-                    deploymentTypeInfo = new DeploymentTypeInfo(itP, parts[1], archP, string.Empty);
+                    deploymentTypeInfo = new DeploymentTypeInfo(InstallationTypeFormatter.Parse(parts[0]), parts[1], ArchitectureFormatter.Parse(parts[2]), string.Empty);
                     break;
                 case 4:
-                    InstallationType itPC = InstallationTypeFormatter.Parse(parts[1]);
-                    Architecture archPC = ArchitectureFormatter.Parse(parts[3]);
-                    deploymentTypeInfo = new DeploymentTypeInfo(itPC, parts[2], archPC, parts[0]);
+                    deploymentTypeInfo = new DeploymentTypeInfo(InstallationTypeFormatter.Parse(parts[1]), parts[2], ArchitectureFormatter.Parse(parts[3]), parts[0]);
                     break;
                 default:
                     throw new ArgumentException(string.Format(System.Globalization.CultureInfo.InvariantCulture, "invalid value '{0}'", value));

@@ -62,7 +62,7 @@ namespace Velvenor.NetEcm.App.Common
 				valueBuilder.Append(ConfigurationName);
 				valueBuilder.Append(joinChar);
 			}
-			valueBuilder.Append((InstallationTypeFormatter.ToString(InstallationType)));
+			valueBuilder.Append(InstallationTypeFormatter.ToString(InstallationType));
 			valueBuilder.Append(joinChar);
 			valueBuilder.Append(Language);
 			valueBuilder.Append(joinChar);

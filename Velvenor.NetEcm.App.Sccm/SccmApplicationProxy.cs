@@ -12,7 +12,7 @@ using log4net;
 namespace Velvenor.NetEcm.App.Sccm
 {
 	/// <summary>
-	/// DL_SCCM_06: SetApplication.
+	/// Applications on the SCCM site.
 	/// </summary>
 	internal class SccmApplicationProxy : ISccmApplicationProxy
 	{
@@ -153,8 +153,8 @@ namespace Velvenor.NetEcm.App.Sccm
 
 				foreach (AbstractDeploymentData deploymentData in deploymentDataList)
 				{
-					DeploymentType dtype = this.deploymentTypeProxy.CreateDeploymentType(app, deploymentData, applicationData.SupersededAppModelNames);
-					app.DeploymentTypes.Add(dtype);
+					DeploymentType deploymentType = this.deploymentTypeProxy.CreateDeploymentType(app, deploymentData, applicationData.SupersededAppModelNames);
+					app.DeploymentTypes.Add(deploymentType);
 				}
 
 				string appXml = SccmSerializer.SerializeToString(app, true);

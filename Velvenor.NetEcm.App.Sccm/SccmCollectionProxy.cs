@@ -85,7 +85,7 @@ namespace Velvenor.NetEcm.App.Sccm
 					col.Get(); // Reload the object because the proxy objects are not populated automatically.
 					string userCollectionId = col.Properties["CollectionID"].StringValue;
 
-					// DL_SCCM_16: SetCollection - Move node
+					// Move the collection into its console folder
 					this.consoleFolderProxy.MoveCollectionToFolders(userCollectionId, collectionType, collectionPath, collectionFolder);
 				}
 				else

@@ -138,7 +138,7 @@ namespace Velvenor.NetEcm.App.Sccm
             newInstaller.UserInteractionMode = UserInteractionMode.Hidden;
             newInstaller.DetectionMethod = DetectionMethod.Enhanced;
 
-            var eda = new EnhancedDetectionMethod();
+            var enhancedDetectionMethod = new EnhancedDetectionMethod();
             RegistryDetectionMethod detection = scriptDeploymentData.DetectionMethod as RegistryDetectionMethod;
             var dataType = ConvertToDataType(detection.ValueType);
             RegistrySetting setting = new RegistrySetting(null);
@@ -152,7 +152,7 @@ namespace Velvenor.NetEcm.App.Sccm
             setting.SettingDataType = dataType;
             Log.DebugFormat(CultureInfo.InvariantCulture, "DataType='{0}'", dataType);
 
-            eda.Settings.Add(setting);
+            enhancedDetectionMethod.Settings.Add(setting);
 
             var constantValue = new ConstantValue(detection.Value, dataType);
             var settingReference = new SettingReference(
@@ -177,17 +177,17 @@ namespace Velvenor.NetEcm.App.Sccm
                 Title = deploymentData.Name
             };
 
-            // Supersedense
+            // Supersedence
             CreateSupersedence(deploymentData, supersededAppModelNames, newDeploymentType);
 
-            // requiredments
+            // Requirements
             CreateRequirements(deploymentData, newDeploymentType);
 
             var rule = new Rule(application.Scope + "/" + newDeploymentType.Name, NoncomplianceSeverity.Information, null, expression);
             rule.Annotation = new Annotation();
-            eda.Rule = rule;
+            enhancedDetectionMethod.Rule = rule;
 
-            newInstaller.EnhancedDetectionMethod = eda;
+            newInstaller.EnhancedDetectionMethod = enhancedDetectionMethod;
             return newDeploymentType;
         }
 
@@ -204,10 +204,10 @@ namespace Velvenor.NetEcm.App.Sccm
             deploymentType.Installer.Contents[0].OnSlowNetwork = ContentHandlingMode.DoNothing;
             deploymentType.Installer.Contents[0].FallbackToUnprotectedDP = false;
 
-            // Supersedense
+            // Supersedence
             CreateSupersedence(deploymentData, supersededAppModelNames, deploymentType);
 
-            // requiredments
+            // Requirements
             CreateRequirements(deploymentData, deploymentType);
 
             return deploymentType;

@@ -2,7 +2,7 @@ using System.Configuration;
 
 namespace Velvenor.NetEcm.App.Config
 {
-    [ConfigurationCollection(typeof(DistributionPointGroupConfigElementCollection), AddItemName = @"customParameter", CollectionType = ConfigurationElementCollectionType.BasicMap)]
+    [ConfigurationCollection(typeof(CustomParameterConfigElementCollection), AddItemName = @"customParameter", CollectionType = ConfigurationElementCollectionType.BasicMap)]
     internal class CustomParameterConfigElementCollection : ConfigElementCollection<CustomParameterConfigElement>
     {
     }
