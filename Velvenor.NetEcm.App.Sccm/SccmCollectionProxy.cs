@@ -72,21 +72,21 @@ namespace Velvenor.NetEcm.App.Sccm
 				{
 					Log.DebugFormat(CultureInfo.InvariantCulture, "Create new collection '{0}'. Limiting collection: '{1}'", collectionName, limitingCollectionName);
 
-					IResultObject col = connection.CreateInstance("SMS_Collection");
-					col["Name"].StringValue = collectionName;
-					col["CollectionType"].IntegerValue = collectionType;
-					col["LimitToCollectionID"].StringValue = GetCollectionId(limitingCollectionName);
-					if (string.IsNullOrEmpty(col["LimitToCollectionID"].StringValue))
+					IResultObject collection = connection.CreateInstance("SMS_Collection");
+					collection["Name"].StringValue = collectionName;
+					collection["CollectionType"].IntegerValue = collectionType;
+					collection["LimitToCollectionID"].StringValue = GetCollectionId(limitingCollectionName);
+					if (string.IsNullOrEmpty(collection["LimitToCollectionID"].StringValue))
 					{
 						throw new Exception(string.Format(CultureInfo.InvariantCulture, "Limiting Collection '{0}' not found on SCCM Site", limitingCollectionName));
 					}
-					col["LimitToCollectionName"].StringValue = limitingCollectionName;
-					col.Put();
-					col.Get(); // Reload the object because the proxy objects are not populated automatically.
-					string userCollectionId = col.Properties["CollectionID"].StringValue;
+					collection["LimitToCollectionName"].StringValue = limitingCollectionName;
+					collection.Put();
+					collection.Get(); // Reload the object because the proxy objects are not populated automatically.
+					string collectionId = collection.Properties["CollectionID"].StringValue;
 
 					// Move the collection into its console folder
-					this.consoleFolderProxy.MoveCollectionToFolders(userCollectionId, collectionType, collectionPath, collectionFolder);
+					this.consoleFolderProxy.MoveCollectionToFolders(collectionId, collectionType, collectionPath, collectionFolder);
 				}
 				else
 				{

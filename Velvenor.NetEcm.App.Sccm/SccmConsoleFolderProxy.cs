@@ -101,10 +101,10 @@ namespace Velvenor.NetEcm.App.Sccm
             int containerId = 0;
             string wql = string.Format(CultureInfo.InvariantCulture, "SELECT * FROM SMS_ObjectContainerItem WHERE InstanceKey = '{0}' AND ObjectType = '{1}'", EscapeWql(sccmObjectId), (int)type);
             Log.DebugFormat(CultureInfo.InvariantCulture, "Execute WMI query: {0}", wql);
-            foreach (IResultObject req in connection.QueryProcessor.ExecuteQuery(wql))
+            foreach (IResultObject containerItem in connection.QueryProcessor.ExecuteQuery(wql))
             {
-                req.Get();
-                containerId = req["ContainerNodeID"].IntegerValue;
+                containerItem.Get();
+                containerId = containerItem["ContainerNodeID"].IntegerValue;
                 Log.DebugFormat(CultureInfo.InvariantCulture, "Console folder found. ContainderNodeID: {0}", containerId);
                 break;
             }
@@ -120,11 +120,11 @@ namespace Velvenor.NetEcm.App.Sccm
 
             string wql = string.Format(CultureInfo.InvariantCulture, "SELECT * FROM SMS_ObjectContainerNode WHERE Name = '{0}' AND ObjectType = '{1}' AND ParentContainerNodeID = '{2}'", EscapeWql(name), (int)objectType, parentContainerNodeID);
             Log.DebugFormat(CultureInfo.InvariantCulture, "Execute WMI query: {0}", wql);
-            foreach (IResultObject req in connection.QueryProcessor.ExecuteQuery(wql))
+            foreach (IResultObject folder in connection.QueryProcessor.ExecuteQuery(wql))
             {
-                req.Get();
+                folder.Get();
                 Log.DebugFormat(CultureInfo.InvariantCulture, "Console folder '{0}' found.", name);
-                foundFolder = req;
+                foundFolder = folder;
                 break;
             }
 
