@@ -186,7 +186,7 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
         }
 
         /// <summary>
-        /// Joins a deployment type of the 002 model to the deployment data that 003 registers.
+        /// Joins a deployment type of the Common model to the deployment data that the Sccm adapter registers.
         /// </summary>
         internal AbstractDeploymentData ToDeploymentData(ProductInfo productInfo, AbstractDeploymentConfig config)
         {
