@@ -119,17 +119,17 @@ namespace Velvenor.NetEcm.App
                         //  If we parse a argument greater once, we take the last one!
                         if (argument.StartsWith("/SccmSite=", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            arguments.SccmSiteName = argument.Split(new char[] { '=' })[1];
+                            arguments.SccmSiteName = argument.Split(new char[] { '=' }, 2)[1];
                             Log.InfoFormat("Argument 'SccmSite' successfully read. Value: '{0}'", arguments.SccmSiteName);
                         }
                         else if (argument.StartsWith("/AppPath=", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            arguments.ApplicationPath = argument.Split(new char[] { '=' })[1];
+                            arguments.ApplicationPath = argument.Split(new char[] { '=' }, 2)[1];
                             Log.InfoFormat("Argument 'AppPath' successfully read. Value: '{0}'", arguments.ApplicationPath);
                         }
                         else if (argument.StartsWith("/Collection=", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            arguments.CollectionCommand = argument.Split(new char[] { '=' })[1];
+                            arguments.CollectionCommand = argument.Split(new char[] { '=' }, 2)[1];
                             Log.InfoFormat("Argument 'Collection' successfully read. Value: '{0}'", arguments.CollectionCommand);
                         }
                         else
@@ -200,7 +200,7 @@ namespace Velvenor.NetEcm.App
                 }
                 catch (Exception ex)
                 {
-                    Log.WarnFormat("Error on register application. ExitCode: {0}", (int)ErrorCode.ApplicationRegistrationError, ex);
+                    Log.Warn(string.Format("Error on register application. ExitCode: {0}", (int)ErrorCode.ApplicationRegistrationError), ex);
                     errorCode = ErrorCode.ApplicationRegistrationError;
                 }
             }

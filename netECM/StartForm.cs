@@ -104,32 +104,42 @@ namespace Velvenor.NetEcm.App
 
         private void CreateFoldersClicked(object sender, EventArgs e)
         {
-            Form form = new CreateFolder.CreateFolderForm(this.configManager);
-            form.ShowDialog();
+            using (Form form = new CreateFolder.CreateFolderForm(this.configManager))
+            {
+                form.ShowDialog();
+            }
         }
 
         private void PrepareConfigClicked(object sender, EventArgs e)
         {
-            Form form = new RegistrationWizard.Wizard(RegistrationWizard.Wizard.Mode.PreparePredefinedConfig, this.configManager, this.productVariableResolver);
-            form.ShowDialog();
+            using (Form form = new RegistrationWizard.Wizard(RegistrationWizard.Wizard.Mode.PreparePredefinedConfig, this.configManager, this.productVariableResolver))
+            {
+                form.ShowDialog();
+            }
         }
 
         private void RegisterApplicationClicked(object sender, EventArgs e)
         {
-            Form form = new RegistrationWizard.Wizard(RegistrationWizard.Wizard.Mode.RegisterApplication, this.configManager, this.productVariableResolver);
-            form.ShowDialog();
+            using (Form form = new RegistrationWizard.Wizard(RegistrationWizard.Wizard.Mode.RegisterApplication, this.configManager, this.productVariableResolver))
+            {
+                form.ShowDialog();
+            }
         }
 
         private void AddCollectionsClicked(object sender, EventArgs e)
         {
-            Form form = new RegistrationWizard.Wizard(RegistrationWizard.Wizard.Mode.AddCollections, this.configManager, this.productVariableResolver);
-            form.ShowDialog();
+            using (Form form = new RegistrationWizard.Wizard(RegistrationWizard.Wizard.Mode.AddCollections, this.configManager, this.productVariableResolver))
+            {
+                form.ShowDialog();
+            }
         }
 
         private void RegisterLauncherClicked(object sender, EventArgs e)
         {
-            Form form = new RegistrationWizard.Wizard(RegistrationWizard.Wizard.Mode.RegisterLauncher, this.configManager, this.productVariableResolver);
-            form.ShowDialog();
+            using (Form form = new RegistrationWizard.Wizard(RegistrationWizard.Wizard.Mode.RegisterLauncher, this.configManager, this.productVariableResolver))
+            {
+                form.ShowDialog();
+            }
         }
 
         private void CloseClicked(object sender, EventArgs e)
@@ -139,8 +149,10 @@ namespace Velvenor.NetEcm.App
 
         private void AboutClicked(object sender, EventArgs e)
         {
-            Form aboutDialog = new AboutForm(this.licenseInfo);
-            aboutDialog.ShowDialog();
+            using (Form aboutDialog = new AboutForm(this.licenseInfo))
+            {
+                aboutDialog.ShowDialog();
+            }
         }
     }
 }

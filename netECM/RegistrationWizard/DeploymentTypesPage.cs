@@ -148,6 +148,11 @@ namespace Velvenor.NetEcm.App.RegistrationWizard
                 this.checkedListBoxLanguages.SetItemChecked(i, requirements.Iso639LanguageCodes.Contains((string)this.checkedListBoxLanguages.Items[i]));
             }
 
+            foreach (var control in this.panelCustomRequirements.Controls.Cast<Control>().ToArray())
+            {
+                control.Dispose();
+            }
+
             this.panelCustomRequirements.Controls.Clear();
             foreach (var requirement in requirements.CustomRequirements)
             {

@@ -48,10 +48,11 @@ namespace NetEcm.Tests
 		{
 			string folder = ProgramFolder(config => { });
 
-			Assert.Equal(5, Run(folder, "/SccmSite=Site 1", "/AppPath=" + folder, "/Collection=DSWR"));
+			Assert.Equal(5, Run(folder, "/SccmSite=Site 1", "/AppPath=" + Path.Combine(folder, "a=b"), "/Collection=DSWR"));
 
 			string log = File.ReadAllText(Path.Combine(folder, "netECM.log"));
 			Assert.Contains("Argument 'SccmSite' successfully read. Value: 'Site 1'", log);
+			Assert.Contains("Argument 'AppPath' successfully read. Value: '" + Path.Combine(folder, "a=b") + "'", log);
 			Assert.Contains("Read license failed", log);
 			Assert.Contains("License key refused", log);
 		}

@@ -74,10 +74,13 @@ namespace NetEcm.Tests
 				types.comboBoxArchitecture.SelectedItem = Velvenor.NetEcm.App.Common.Architecture.x99;
 				wizard.buttonNext.PerformClick();
 				Assert.Contains("Department", wizard.labelMessage.Text);
+				ComboBox previous = null;
 				foreach (int index in new[] { 0, 1 })
 				{
 					types.listBoxDeploymentTypes.SelectedIndex = index;
-					types.panelCustomRequirements.Controls.OfType<ComboBox>().Single().SelectedIndex = 1;
+					Assert.True(previous == null || previous.IsDisposed);
+					previous = types.panelCustomRequirements.Controls.OfType<ComboBox>().Single();
+					previous.SelectedIndex = 1;
 				}
 				wizard.buttonNext.PerformClick();
 
