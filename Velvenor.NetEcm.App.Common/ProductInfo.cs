@@ -61,6 +61,7 @@ namespace Velvenor.NetEcm.App.Common
             this.ProductName = productInfo.ProductName;
             this.ProductVersion = productInfo.ProductVersion;
             this.PackageVersion = productInfo.PackageVersion;
+            this.LocalizedDescription = productInfo.LocalizedDescription;
             this.CreationTimeUtc = productInfo.CreationTimeUtc;
         }
 

@@ -42,7 +42,7 @@ namespace Velvenor.NetEcm.App.Common
                         entryValue, HKeyClassesRoot, HKeyCurrentUser, HKeyLocalMachine, HKeyUsers, HKeyCurrentConfig));
             }
 
-            if (entryValueStringArray.Length > 1) 
+            if (entryValueStringArray.Length > 2) 
             {
                 valueName = entryValueStringArray[entryValueStringArray.Length - 1];
                 key = entryValue.Substring(entryValue.IndexOf('\\') + 1, entryValue.LastIndexOf('\\') - entryValue.IndexOf('\\') - 1);

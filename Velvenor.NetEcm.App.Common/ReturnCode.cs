@@ -42,8 +42,8 @@ namespace Velvenor.NetEcm.App.Common
         {
             return this.Value.GetHashCode() ^
                    this.CodeType.GetHashCode() ^
-                   (String.IsNullOrEmpty(this.Name) ? 0 : this.Name.ToLower().GetHashCode()) ^
-                   (String.IsNullOrEmpty(this.Description) ? 0 : this.Description.ToLower().GetHashCode());
+                   (String.IsNullOrEmpty(this.Name) ? 0 : StringComparer.InvariantCultureIgnoreCase.GetHashCode(this.Name)) ^
+                   (String.IsNullOrEmpty(this.Description) ? 0 : StringComparer.InvariantCultureIgnoreCase.GetHashCode(this.Description));
         }
     }
 }

@@ -30,6 +30,24 @@ namespace NetEcm.Tests
 			Assert.Equal(DeploymentConfigType.AppV, configs["V_ML_x99"].Type);
 			Assert.EndsWith("tool.appv", ((AppVDeploymentConfig)configs["V_ML_x99"]).AppVFile);
 			Assert.Equal(PrimaryDeviceCondition.IsPrimaryDevice, configs["P_ML_x64"].Requirements.PrimaryDeviceCondition);
+
+			string launcherConfig = Path.Combine(path, "Deploy", "P_de_x86", "launcherConfig.xml");
+			var xml = System.Xml.Linq.XElement.Load(launcherConfig);
+			var exitCode = xml.Element("installTask").Element("exitCode");
+			exitCode.SetAttributeValue("name", "INIT");
+			exitCode.AddAfterSelf(new System.Xml.Linq.XElement(exitCode));
+			exitCode.SetAttributeValue("name", "init");
+			xml.Save(launcherConfig);
+			var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+			try
+			{
+				Assert.Single(LauncherConfigManager.ReadLauncherConfig(launcherConfig).InstallTaskSuccessExitCodes);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
@@ -116,6 +134,7 @@ namespace NetEcm.Tests
 			Assert.Equal(Architecture.x86, DeploymentTypeInfo.Parse("Cfg_V_de_X86", '_').Architecture);
 			Assert.Throws<System.ArgumentException>(() => DeploymentTypeInfo.Parse("Q_de_x86", '_'));
 			Assert.Throws<System.ArgumentException>(() => RegistryEntryValidator.ValidateAndSplit(@"HKLM\Software\Value"));
+			Assert.Throws<System.ArgumentException>(() => RegistryEntryValidator.ValidateAndSplit(@"HKEY_LOCAL_MACHINE\Department"));
 			Assert.Equal(@"Software\Velvenor", RegistryEntryValidator.ValidateAndSplit(@"HKEY_LOCAL_MACHINE\Software\Velvenor\Value").Key);
 		}
 	}
