@@ -77,16 +77,18 @@ namespace Velvenor.NetEcm.App.Sccm
 			{
 				string query = string.Format("SELECT * FROM SMS_Application WHERE LocalizedDisplayName='{0}' AND IsExpired='False'", EscapeWql(localizedApplicationName));
 				Log.DebugFormat("Execute WMI query: {0}", query);
-				var resultObjectCollection = connection.QueryProcessor.ExecuteQuery(query);
-				foreach (IResultObject resultObject in resultObjectCollection)
+				using (var resultObjectCollection = connection.QueryProcessor.ExecuteQuery(query))
 				{
-					applicationInfo = new ApplicationInfo(
-						resultObject["ModelName"].StringValue,
-						resultObject["LocalizedDisplayName"].StringValue,
-						resultObject["Manufacturer"].StringValue,
-						resultObject["IsSuperseding"].BooleanValue);
+					foreach (IResultObject resultObject in resultObjectCollection)
+					{
+						applicationInfo = new ApplicationInfo(
+							resultObject["ModelName"].StringValue,
+							resultObject["LocalizedDisplayName"].StringValue,
+							resultObject["Manufacturer"].StringValue,
+							resultObject["IsSuperseding"].BooleanValue);
 
-					break;
+						break;
+					}
 				}
 			}
 			catch (Exception ex)
@@ -237,12 +239,14 @@ namespace Velvenor.NetEcm.App.Sccm
 				EscapeWql(applicationName));
 
 			Log.DebugFormat(CultureInfo.InvariantCulture, "Execute WMI query: {0}", query);
-			var resultObjectCollection = connection.QueryProcessor.ExecuteQuery(query);
-			foreach (WqlResultObject resultObject in resultObjectCollection)
+			using (var resultObjectCollection = connection.QueryProcessor.ExecuteQuery(query))
 			{
-				exists = true;
-				Log.Debug("Application name exists.");
-				break;
+				foreach (WqlResultObject resultObject in resultObjectCollection)
+				{
+					exists = true;
+					Log.Debug("Application name exists.");
+					break;
+				}
 			}
 
 			if (!exists)

@@ -209,12 +209,14 @@ namespace Velvenor.NetEcm.App.Sccm
 			string collectionId = null;
 			string query = string.Format(CultureInfo.InvariantCulture, "SELECT * FROM SMS_Collection WHERE Name ='{0}'", EscapeWql(collectionName));
 			Log.DebugFormat("Execute WMI query: {0}", query);
-			IResultObject resultObjectCollection = connection.QueryProcessor.ExecuteQuery(query);
-			foreach (WqlResultObject resultObject in resultObjectCollection)
+			using (IResultObject resultObjectCollection = connection.QueryProcessor.ExecuteQuery(query))
 			{
-				collectionId = resultObject["CollectionID"].StringValue;
-				Log.DebugFormat("Collection '{0}' found. ID: '{1}'.", collectionName, collectionId);
-				break;
+				foreach (WqlResultObject resultObject in resultObjectCollection)
+				{
+					collectionId = resultObject["CollectionID"].StringValue;
+					Log.DebugFormat("Collection '{0}' found. ID: '{1}'.", collectionName, collectionId);
+					break;
+				}
 			}
 
 			if (collectionId == null)

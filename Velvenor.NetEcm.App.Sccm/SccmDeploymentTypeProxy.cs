@@ -72,7 +72,7 @@ namespace Velvenor.NetEcm.App.Sccm
             Log.DebugFormat(CultureInfo.InvariantCulture, "Execute WMI query: {0}", wql);
             foreach (IResultObject instance in connection.QueryProcessor.ExecuteQuery(wql))
             {
-                if (instance["LocalizedDisplayName"].StringValue.Contains(deploymentTypeName))
+                if (instance["LocalizedDisplayName"].StringValue.EndsWith(" - " + deploymentTypeName, StringComparison.Ordinal))
                 {
                     logicalName = instance["ModelName"].StringValue.Split('/')[1];
                     Log.DebugFormat(CultureInfo.InvariantCulture, "Deployment type found. Logical Name: '{0}'", logicalName);

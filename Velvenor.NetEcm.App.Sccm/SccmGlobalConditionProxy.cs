@@ -4,6 +4,7 @@ namespace Velvenor.NetEcm.App.Sccm
   using System.Collections.Generic;
   using System.Globalization;
   using System.Reflection;
+  using System.Security;
   using log4net;
   using Microsoft.SystemsManagementServer.DesiredConfigurationManagement.Expressions;
   using Microsoft.SystemsManagementServer.DesiredConfigurationManagement.Rules;
@@ -167,11 +168,11 @@ namespace Velvenor.NetEcm.App.Sccm
                     </DesiredConfigurationDigest>",
                            customRequirement.ScopeID,
                            customRequirement.LogicalName,
-                           customRequirement.Name,
+                           SecurityElement.Escape(customRequirement.Name),
                            Guid.NewGuid(),
                            customRequirement.RegistryHive,
-                           customRequirement.RegistryKey,
-                           customRequirement.RegistryValueName,
+                           SecurityElement.Escape(customRequirement.RegistryKey),
+                           SecurityElement.Escape(customRequirement.RegistryValueName),
                            customRequirement.Is64Bit.ToString().ToLowerInvariant());
     }
 

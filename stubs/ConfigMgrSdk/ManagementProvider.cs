@@ -62,7 +62,7 @@ namespace Microsoft.ConfigurationManagement.ManagementProvider
 		}
 	}
 
-	public interface IResultObject : IEnumerable
+	public interface IResultObject : IEnumerable, IDisposable
 	{
 		ResultProperty this[string name] { get; }
 
@@ -131,6 +131,10 @@ namespace Microsoft.ConfigurationManagement.ManagementProvider.WqlQueryEngine
 		{
 			yield return this;
 		}
+
+		public void Dispose()
+		{
+		}
 	}
 
 	/// <summary>The objects a query found.</summary>
@@ -170,6 +174,10 @@ namespace Microsoft.ConfigurationManagement.ManagementProvider.WqlQueryEngine
 		public IEnumerator GetEnumerator()
 		{
 			return results.GetEnumerator();
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 

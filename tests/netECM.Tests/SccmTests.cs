@@ -10,7 +10,7 @@ namespace NetEcm.Tests
 	{
 		private static ScriptDeploymentData Script(string productName, string deploymentTypeName, int architecture, int primaryDevice, params CultureInfo[] languages)
 		{
-			var customRequirement = new CustomRequirement { Name = "Department", RegistryHive = "HKEY_LOCAL_MACHINE", RegistryKey = @"SOFTWARE\Velvenor", RegistryValueName = "Department", Value = "SALES" };
+			var customRequirement = new CustomRequirement { Name = "Department", RegistryHive = "HKEY_LOCAL_MACHINE", RegistryKey = @"SOFTWARE\Velvenor & Partner", RegistryValueName = "Department", Value = "SALES" };
 			return new ScriptDeploymentData(productName, deploymentTypeName, architecture, primaryDevice, languages, new[] { customRequirement }, false,
 				@"\\server\deploy\Acme\" + productName, new[] { "install.cmd" }, "install.cmd", "uninstall.cmd", false,
 				new HashSet<SccmExitCode> { new SccmExitCode(0, 1, "Success", string.Empty), new SccmExitCode(3010, 4, "Reboot", string.Empty) },
@@ -59,6 +59,8 @@ namespace NetEcm.Tests
 			var requirements = System.Xml.Linq.XElement.Parse(TestSupport.Property(TestSupport.SiteObjects(host, "SMS_Application").Single(), "SDMPackageXML"))
 				.Descendants("Requirements").Single().Elements().Select(r => (string)r.Attribute("DisplayName"));
 			Assert.Equal(new[] { "Primary device Equals True", "Operating system language", "X64 operating system", "Department" }, requirements);
+			var conditionKey = TestSupport.SiteObjects(host, "SMS_GlobalCondition").SelectMany(c => System.Xml.Linq.XElement.Parse(TestSupport.Property(c, "SDMPackageXML")).Descendants()).Single(e => e.Name.LocalName == "Key");
+			Assert.Equal(@"SOFTWARE\Velvenor & Partner", conditionKey.Value);
 		}
 
 		[Fact]
@@ -68,7 +70,7 @@ namespace NetEcm.Tests
 			using (var proxy = new SccmProxy())
 			{
 				proxy.Connect(host, null, null);
-				string oldModel = proxy.AddApplication(Application("1.0", new Dictionary<string, bool>()), null, Script("Acme Tool 1.0 1", "P ML x99", 0, 0));
+				string oldModel = proxy.AddApplication(Application("1.0", new Dictionary<string, bool>()), null, Script("Acme Tool 1.0 1", "Full P ML x99", 0, 0), Script("Acme Tool 1.0 1", "P ML x99", 0, 0));
 				proxy.AddApplication(Application("2.0", new Dictionary<string, bool> { { oldModel, true } }), null, Script("Acme Tool 2.0 1", "P ML x99", 0, 0));
 
 				var found = proxy.GetApplicationsByManufacturerAndProductName("Acme", "Tool");
@@ -84,6 +86,8 @@ namespace NetEcm.Tests
 			var rule = newApp.Descendants("DeploymentTypeRule").Single();
 			Assert.Equal("true", (string)rule.Attribute("Uninstall"));
 			Assert.False(string.IsNullOrEmpty((string)rule.Attribute("DeploymentTypeLogicalName")));
+			var oldDeploymentType = apps[0].Elements("DeploymentType").Single(d => (string)d.Element("Title") == "Acme Tool 1.0 1 - P ML x99");
+			Assert.Equal((string)oldDeploymentType.Attribute("LogicalName"), (string)rule.Attribute("DeploymentTypeLogicalName"));
 			Assert.Equal(new[] { "Department" }, newApp.Descendants("Requirements").Single().Elements().Select(r => (string)r.Attribute("DisplayName")));
 		}
 
